@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class nGui_GetSetLanguagePlayerPref : MonoBehaviour
+{
+	public GameObject localizationScriptObj;
+
+	private string chosenLanguage;
+
+	public void Start()
+	{
+		// The fallback is the field's own value, so with no saved key the language is null and
+		// currentLanguage becomes just "Ngui".
+		chosenLanguage = PlayerPrefs.GetString("chosenLanguage", chosenLanguage);
+		((Localization)localizationScriptObj.GetComponent(typeof(Localization))).currentLanguage = chosenLanguage + "Ngui";
+	}
+
+	public void Main()
+	{
+	}
+}

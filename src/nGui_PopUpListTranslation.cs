@@ -1,0 +1,45 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[Serializable]
+public class nGUi_PopUpListTranslation : MonoBehaviour
+{
+	public GameObject Label;
+	public List<string> listInput;
+
+	private LocalizationGeneral LocalizationGeneralScript;
+
+	/// <summary>
+	/// Replaces each entry of listInput in place with its translation; an entry with no translation
+	/// is kept unchanged.
+	/// </summary>
+	public IEnumerator Start()
+	{
+		LocalizationGeneralScript = (LocalizationGeneral)FindObjectOfType(typeof(LocalizationGeneral));
+		int i = 0;
+		while (i < listInput.Count)
+		{
+			LocalizationGeneralScript.inputNameGuiFileLos = listInput[i];
+			LocalizationGeneralScript.guiScriptStringTranslations();
+			if (LocalizationGeneralScript.outputNameGuiFileLos != null)
+			{
+				listInput[i] = LocalizationGeneralScript.outputNameGuiFileLos;
+			}
+			i++;
+		}
+		// A list with zero or one entry is translated but never pushed to the label or the popup.
+		if (listInput.Count > 1)
+		{
+			// Waits one frame before writing to the label and the popup list.
+			yield return null;
+			((UILabel)Label.GetComponent(typeof(UILabel))).text = listInput[0];
+			((UIPopupList)GetComponent(typeof(UIPopupList))).items = listInput;
+		}
+	}
+
+	public void Main()
+	{
+	}
+}
