@@ -21,8 +21,8 @@ namespace UnityEngine
 		public static void RegisterScene(string name, Action build) { builders[name] = build; }
 		public static bool HasScene(string name) { return builders.ContainsKey(name); }
 
-		/// <summary>Replaces the scene now: the builder creates the objects, then they are awakened.</summary>
-		public static void LoadScene(string name)
+		/// <summary>Replaces the scene now: the builder creates the objects, beforeWake may change them, then they are awakened.</summary>
+		public static void LoadScene(string name, Action beforeWake = null)
 		{
 			if (!builders.ContainsKey(name)) { Debug.LogError("Level '" + name + "' couldn't be loaded"); return; }
 			foreach (GameObject go in Engine.objects.ToArray())
@@ -31,7 +31,7 @@ namespace UnityEngine
 			Engine.coroutines.RemoveAll(c => c.owner.destroyed);
 			LoadedScene = name;
 			Engine.building = true;
-			try { builders[name](); }
+			try { builders[name](); if (beforeWake != null) beforeWake(); }
 			finally { Engine.building = false; }
 			foreach (GameObject go in Engine.objects.ToArray())
 				if (!go.destroyed && !go.prefab && go.activeInHierarchy)
