@@ -592,6 +592,20 @@ public partial class LocalizationGeneral : MonoBehaviour
 		translationComplete = true;
 	}
 	
+	public virtual void cleanUpGameObjectNames()
+	{
+		// The side words are taken as generalHub takes them, without brackets and lowered, so
+		// "Femur_left" becomes "femur" with left set.
+		string links = linksZoekNaam.Replace("(", string.Empty).Replace(")", string.Empty).ToLower();
+		string rechts = rechtsZoekNaam.Replace("(", string.Empty).Replace(")", string.Empty).ToLower();
+		nameToCleanUp = nameToCleanUp.ToLower();
+		if(nameToCleanUp.Contains(links))
+			{ left = true; nameToCleanUp = nameToCleanUp.Replace(links, string.Empty); }
+		else if(nameToCleanUp.Contains(rechts))
+			{ right = true; nameToCleanUp = nameToCleanUp.Replace(rechts, string.Empty); }
+		nameToCleanUp = nameToCleanUp.Trim(' ', '_');
+	}
+	
 	
 	public virtual void TranslationGameObjFileMulti()
 	{
