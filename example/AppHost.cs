@@ -228,7 +228,7 @@ namespace Example
 			}
 			go = Find(string.Join(" ", a));
 			Transform t = go.transform;
-			output.WriteLine(go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + " position " + t.position + " scale " + t.localScale);
+			output.WriteLine(go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + " position " + t.position + " rotation " + t.rotation + " scale " + t.localScale);
 			foreach (Component c in go.GetComponents(typeof(Component)))
 			{
 				string s = Describe(c);
