@@ -214,6 +214,7 @@ namespace Example
 			if (type == typeof(GameObject)) return text == "null" ? null : Find(text);
 			if (type == typeof(Transform)) return text == "null" ? null : Find(text).transform;
 			if (type == typeof(string[])) return text.Split(',');
+			if (type == typeof(System.Collections.Generic.List<string>)) return text.Split(',').ToList();
 			throw new HostError("can't set a " + type.Name + " from text");
 		}
 

@@ -179,6 +179,7 @@ public partial class LocalizationGeneral : MonoBehaviour
 			// Each line is split on '\n' only, so a trailing '\r' from Windows line endings stays
 			// in the line until the trim below.
 			linesGameObj = dataAsString.Split("\n"[0]);
+			gameObjDictionary = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 			
 			for(int k = 0; k < linesGameObj.Length;k++)
 			{
@@ -206,6 +207,7 @@ public partial class LocalizationGeneral : MonoBehaviour
 					// Awake, as serialized inspector arrays are.
 					linesGameObjOriginalWordsLeft = linesGameObjOriginalWordsLeft.Concat(new string[]{left}).ToArray();
 					linesGameObjTranslatedWordsRight = linesGameObjTranslatedWordsRight.Concat(new string[]{temp[1]}).ToArray();
+					gameObjDictionary[left] = temp[1];
 				}
 			}
 			
@@ -542,12 +544,13 @@ public partial class LocalizationGeneral : MonoBehaviour
 		for(int i = 0; i < objsToTranslateArray.Count; i++)
 		{
 			// TryGetValue leaves renameString null on a miss, and that null is then assigned as
-			// the object name. The dictionary itself is never filled in this class.
+			// the object name. The dictionary ignores case, so "Femur_left" finds "femur_left".
 			gameObjDictionary.TryGetValue(objsToTranslateArray[i].gameObject.name, out renameString);
 			objsToTranslateArray[i].gameObject.name = renameString;
 			objsToTranslateArray[i].gameObject.name = objsToTranslateArray[i].gameObject.name.Replace("_", " ");
 				
 		}
+		translationComplete = true;
 	}
 	
 	
@@ -599,6 +602,7 @@ public partial class LocalizationGeneral : MonoBehaviour
 		string links = linksZoekNaam.Replace("(", string.Empty).Replace(")", string.Empty).ToLower();
 		string rechts = rechtsZoekNaam.Replace("(", string.Empty).Replace(")", string.Empty).ToLower();
 		nameToCleanUp = nameToCleanUp.ToLower();
+		left = false; right = false;
 		if(nameToCleanUp.Contains(links))
 			{ left = true; nameToCleanUp = nameToCleanUp.Replace(links, string.Empty); }
 		else if(nameToCleanUp.Contains(rechts))

@@ -241,6 +241,9 @@ namespace UnityEngine
 			var c = new Coroutine { routine = routine, owner = owner };
 			coroutines.Add(c);
 			Step(c);
+			// As in Unity, a coroutine queues for its next step when it yields, so one started inside
+			// another's step and yielding first also resumes first.
+			if (!c.done && coroutines.Remove(c)) coroutines.Add(c);
 			return c;
 		}
 
