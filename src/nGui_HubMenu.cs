@@ -128,11 +128,9 @@ public class nGui_HubMenu : MonoBehaviour
 	}
 	
 	public virtual void exitPopUpMenu(){
-		// Leaving through OnDisable starts a blend-out there as well, so two blend-out coroutines
-		// run. Only this exit path resumes the paused scripts.
+		// Disabling starts the blend-out in OnDisable. Only this exit path resumes the paused
+		// scripts.
 		enabled = false;
 		generalHubScript.enableScriptsDuringPopUps();
-		nGui_PanelEffectsScript.panelInput = rootMenuPopUp;
-		nGui_PanelEffectsScript.StartCoroutine(nGui_PanelEffectsScript.blendOut());
 	}
 }

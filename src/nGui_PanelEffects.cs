@@ -154,6 +154,7 @@ public class nGui_PanelEffects : MonoBehaviour {
 	
 	public virtual IEnumerator  blendOut (){
 		if(panelInput == null)		yield break;				//IF NO PANEL-INPUT WAS ASSIGNED TO SCRIPT
+		GameObject panel = panelInput;			// THIS BLEND'S PANEL - CALLERS SET panelInput FOR THE NEXT ONE WHILE THIS ONE WAITS OR RUNS
 		// The pop-up closing turns the chosen camera back on; blendIn turns it off.
 		if(cameraOffDuringPopups)	ifCamOffCHooseCam.camera.enabled = true;	// POP-UP OFF - NEXT CAM ON 
 		if(hideMainGuiDuringPopUps)	StartCoroutine( blendInMainGui() );	// IF CHECK OF HIDE MAINS ACTIVE - MAINS IN
@@ -166,14 +167,14 @@ public class nGui_PanelEffects : MonoBehaviour {
 		while(blending) 	{yield return null;}						// WHILE BLEND ACTIVE - WAIT  - STOP IF BLEND ACTIVE
 		blending = true;										// BLEND IS ACTIVE 
 		
-		yield return StartCoroutine("beginWaarde");				// SAVES SOME STARTUP PROPERTIES
-		yield return StartCoroutine("positionOutInLocation");	// SAVES PANEL-POSITION BASED ON CHECKS
-		if(plusFade || fadeBlndOUT)	{yield return StartCoroutine("loadWidgetsOfPanel");	}	//LOAD WIDGET STRUCT IF REQUIRED - FADE
+		panelInput = panel;	yield return StartCoroutine("beginWaarde");				// SAVES SOME STARTUP PROPERTIES
+		panelInput = panel;	yield return StartCoroutine("positionOutInLocation");	// SAVES PANEL-POSITION BASED ON CHECKS
+		if(plusFade || fadeBlndOUT)	{panelInput = panel;	yield return StartCoroutine("loadWidgetsOfPanel");	}	//LOAD WIDGET STRUCT IF REQUIRED - FADE
 		
 		// The panel is put back to its saved start pose first so the out-blend always begins from
 		// the resting state.
-		panelInput.transform.localPosition = startUpPosition;	// RESET TO START POS
-		panelInput.transform.localScale = startUpScale;		// RESET TO START SCALE
+		panel.transform.localPosition = startUpPosition;	// RESET TO START POS
+		panel.transform.localScale = startUpScale;		// RESET TO START SCALE
 		
 		if(plusFade || fadeBlndOUT){							// IF ALSO FADE WITH . OR ONLY FADE
 			for(var j = 0;j < mWidgets.Length;j++)	{
@@ -183,13 +184,13 @@ public class nGui_PanelEffects : MonoBehaviour {
 			}
 		}
 		yield return null;										// EXTRA DELAY
-		NGUITools.SetActive( panelInput, true);					//TURN ACTIVE - IF NOT ALLREADY
+		NGUITools.SetActive( panel, true);					//TURN ACTIVE - IF NOT ALLREADY
 		for(float i = 0;i < 1;i += Time.deltaTime * smoothSpeed)	{	// FROM LOOP 0 to 1 for lerping
 			if(positionScaleBlndOUT || positionBlndOUT || scaleBlndOUT ){	// CHANGES FOR POSITION - & SCALE
 				if(positionScaleBlndOUT || scaleBlndOUT){
-					panelInput.transform.localScale = Vector3.Lerp( startUpScale, scaleSizeOut ,i );}
+					panel.transform.localScale = Vector3.Lerp( startUpScale, scaleSizeOut ,i );}
 				if(positionScaleBlndOUT  || positionBlndOUT){
-					panelInput.transform.localPosition = Vector3.Lerp( startUpPosition, panelPositionOut ,i );}
+					panel.transform.localPosition = Vector3.Lerp( startUpPosition, panelPositionOut ,i );}
 			}
 			
 			if(plusFade || fadeBlndOUT ){						// FADE - CHANGES
@@ -204,13 +205,14 @@ public class nGui_PanelEffects : MonoBehaviour {
 		
 		// The panel is disabled before its pose and alpha are restored, so the restore is never
 		// seen and the next blendIn starts from the resting values.
-		NGUITools.SetActive( panelInput, false);				// POPUP COMPONENT TO INACTIVE
+		NGUITools.SetActive( panel, false);				// POPUP COMPONENT TO INACTIVE
 		blending = false;										// BLEND DONE - FREE SCRIPT
-		resetToOriginalPosScaleFade();							// RESET WIDGETS TO ORIGINAL
+		panelInput = panel;	resetToOriginalPosScaleFade();							// RESET WIDGETS TO ORIGINAL
 	}
 	
 	public virtual IEnumerator  blendIn (){
 		if(panelInput == null)	yield break;	//IF NO PANEL-INPUT WAS ASSIGNED TO SCRIPT
+		GameObject panel = panelInput;			// THIS BLEND'S PANEL - CALLERS SET panelInput FOR THE NEXT ONE WHILE THIS ONE WAITS OR RUNS
 		
 		if( hideMainGuiDuringPopUps)				StartCoroutine( blendOutMainGui() );	// IF CHECK OF HIDE MAINS ACTIVE - MAINS OUT
 		if(cameraOffDuringPopups)				ifCamOffCHooseCam.camera.enabled = false;	// POP-UP ON - CAM OFF 
@@ -219,16 +221,16 @@ public class nGui_PanelEffects : MonoBehaviour {
 		while(blending) 	{yield return null;}						// WHILE BLEND ACTIVE - WAIT  - STOP IF BLEND ACTIVE - SO BLENDIN AND BLENDOUT METHODES CAN BE USES AT SAME TIMS
 		blending = true;										// BLEND IS ACTIVE 
 		
-		yield return StartCoroutine("beginWaarde");				// SAVES SOME STARTUP PROPERTIES
-		yield return StartCoroutine("positionOutInLocation");	// SAVES PANEL-POSITION BASED ON CHECKS
-		if(plusFade || fadeBlndIN)	yield return StartCoroutine("loadWidgetsOfPanel");	//LOAD WIDGET STRUCT IF REQUIRED - FADE
+		panelInput = panel;	yield return StartCoroutine("beginWaarde");				// SAVES SOME STARTUP PROPERTIES
+		panelInput = panel;	yield return StartCoroutine("positionOutInLocation");	// SAVES PANEL-POSITION BASED ON CHECKS
+		if(plusFade || fadeBlndIN)	{panelInput = panel;	yield return StartCoroutine("loadWidgetsOfPanel");}	//LOAD WIDGET STRUCT IF REQUIRED - FADE
 		
 		
 		if(positionScaleBlndIN || positionBlndIN || scaleBlndIN ){	// CHECK WHICH BLEND CHOSE 
 			if(positionScaleBlndIN || scaleBlndIN){			// CHANGING SCALE
-				panelInput.transform.localScale = scaleSizeOut;	}
+				panel.transform.localScale = scaleSizeOut;	}
 			if(positionScaleBlndIN || positionBlndIN){		// CHANGING POSITION
-				panelInput.transform.localPosition = panelPositionOut;}
+				panel.transform.localPosition = panelPositionOut;}
 		}
 		
 		if(plusFade || fadeBlndIN){							//ALSO FADE SELECTED
@@ -239,14 +241,14 @@ public class nGui_PanelEffects : MonoBehaviour {
 			}	yield return null;								// EXTRA DELAY
 		}
 		
-		NGUITools.SetActive( panelInput, true);					//TURN ACTIVE - IF ACTIVE ALLREADY - NOTE AFFECT
+		NGUITools.SetActive( panel, true);					//TURN ACTIVE - IF ACTIVE ALLREADY - NOTE AFFECT
 		
 		for(float i =0;i < 1 ;i += Time.deltaTime * smoothSpeed)	{// FROM LOOP 0 to 1 for lerping
 			if(positionScaleBlndIN || positionBlndIN  || scaleBlndIN ){// CHANGES FOR POSITION - & SCALE
 				if(positionScaleBlndIN || scaleBlndIN){
-					panelInput.transform.localScale = Vector3.Lerp( scaleSizeOut, startUpScale ,i );}
+					panel.transform.localScale = Vector3.Lerp( scaleSizeOut, startUpScale ,i );}
 				if(positionScaleBlndIN  || positionBlndIN){
-					panelInput.transform.localPosition = Vector3.Lerp( panelPositionOut, startUpPosition ,i );}
+					panel.transform.localPosition = Vector3.Lerp( panelPositionOut, startUpPosition ,i );}
 			}
 			
 			if(plusFade || fadeBlndIN ){						// FADE - CHANGES
@@ -260,9 +262,8 @@ public class nGui_PanelEffects : MonoBehaviour {
 		}														// END OF BLENDING - IN
 		
 		blending = false;										// BLEND DONE - FREE SCRIPT
-		// The rest pose is set explicitly because the loop ends just before i reaches 1.
-		panelInput.transform.localPosition = startUpPosition ;	// RESET W DUE TO PLUS EXTRA OPTIONS
-		panelInput.transform.localScale = startUpScale ;		// RESET THE SCALE TO ORIGINAL VALUE
+		// The rest pose and full alpha are set explicitly because the loop ends just before i reaches 1.
+		panelInput = panel;	resetToOriginalPosScaleFade();	// RESET W, SCALE AND FADE TO ORIGINAL VALUES
 	}
 	
 	public virtual void loadWidgetsOfPanel (){			// LOADS

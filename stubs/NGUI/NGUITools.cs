@@ -4,12 +4,12 @@ using UnityEngine;
 
 public static class NGUITools
 {
-	/// <summary>Sets the object and every child, however deep, active or inactive.</summary>
+	/// <summary>Sets the object active or inactive; its children keep their own state (the app's
+	/// scripts hide a child of a panel, then open the panel, and expect the child to stay hidden).</summary>
 	public static void SetActive(GameObject go, bool state)
 	{
 		if (go == null) return;
 		go.SetActive(state);
-		foreach (Transform child in go.transform) SetActive(child.gameObject, state);
 	}
 
 	/// <summary>An instance of prefab under parent at local position zero, no rotation, scale one, on the parent's layer.</summary>

@@ -63,7 +63,8 @@ namespace UnityEngine
 		public string tag { get { return objTag; } set { objTag = value; } }
 		public bool activeSelf { get { return self; } }
 		public bool activeInHierarchy { get { return self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return self; } set { SetActive(value); } }
+		/// <summary>Unity 4's obsolete active: reads as activeInHierarchy, sets as SetActive.</summary>
+		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive(bool value)
 		{
 			if (self == value) return;
