@@ -1,7 +1,6 @@
 // The example host's mainScene menus: the hub, search, chart pop-up, display menu and settings
 // menu, as the scene file holds them. Each script sits disabled on an active object (generalHub
 // and the others find it with FindObjectOfType) and its panel root starts inactive.
-using System.Linq;
 using UnityEngine;
 using static Example.Kit;
 
