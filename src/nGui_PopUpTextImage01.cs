@@ -167,6 +167,9 @@ public virtual IEnumerator addImageObjs()
 	nrImagePressed=0;
 	yield break;
 	}
+	if(getImagesNameFromTranslationScript)
+	foreach(string imageName in LocalizationGeneralScript.outputImagesNames)images.Add(Resources.Load(imageName) as Texture2D);
+	nrImagePressed=0;
 	yield return null;
 	if(images.Count>0)
 	((UITexture)imageSprite.GetComponent(typeof(UITexture))).mainTexture=images[0];
@@ -188,6 +191,7 @@ public virtual IEnumerator addImageButtons()
 	yield return null;
 	// Buttons are named "1", "2", and so on, to match the 1-based parsing in imageButtonPressed.
 	addImageButtonsObjs.gameObject.name=string.Empty+(i+1);
+	UIEventListener.Get(addImageButtonsObjs).onClick=go=>{buttonPressedNr=go.name;imageButtonPressed();};
 	imageButtonsPlaced.Add(addImageButtonsObjs);
 	((UICheckbox)addImageButtonsObjs.GetComponent(typeof(UICheckbox))).radioButtonRoot=imgButtonsGrid.transform;
 	addImageButtonsObjs.transform.localScale=moreImageButtonPrefab.transform.localScale;
@@ -355,7 +359,7 @@ rechtsCompNaam=LocalizationGeneralScript.rechtsCompNaam;
 	text=new string[0];
 	custom=new string[0];
 	windowTitel=tempTitleNameForSearchingMainText;
-	titel=new string[]{tempTitleNameForSearchingMainText};
+	titel=LocalizationGeneralScript.outputSubtitles;
 	text=LocalizationGeneralScript.outputSubtitleTexts;
 	custom=LocalizationGeneralScript.outputCustom;
 		// A placeholder title and an empty text stand in when no text, title or window title was

@@ -119,12 +119,17 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		/// <summary>Application.dataPath/Resources/path.txt as a TextAsset, else null.</summary>
+		/// <summary>Application.dataPath/Resources/path.txt as a TextAsset, else path.png or .jpg as a
+		/// Texture2D of the image's size, else null.</summary>
 		public static Object Load(string path)
 		{
 			string file = Path.Combine(Application.dataPath, "Resources", path + ".txt");
-			if (!File.Exists(file)) return null;
-			return new TextAsset { text = File.ReadAllText(file), name = Path.GetFileName(path) };
+			if (File.Exists(file)) return new TextAsset { text = File.ReadAllText(file), name = Path.GetFileName(path) };
+			string image = new[] { ".png", ".jpg" }.Select(e => Path.Combine(Application.dataPath, "Resources", path + e)).FirstOrDefault(File.Exists);
+			if (image == null) return null;
+			int w, h;
+			WWW.ImageSize(File.ReadAllBytes(image), out w, out h);
+			return new Texture2D(w, h) { name = Path.GetFileName(path) };
 		}
 	}
 
