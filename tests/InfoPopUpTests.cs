@@ -102,7 +102,7 @@ namespace Tests
 			Assert.False(s.Get<TBDragOrbit>("Main Camera").enabled);
 			Assert.False(s.Get<SelectionOfObjects>("Hub").enabled);
 			s.Run("touch 645 251", "wait 0.2");
-			Assert.Equal("", s.Get<UILabel>("selectionLabel").text);
+			Assert.Equal("", s.Get<SelectionOfObjects>("Hub").nameHitObject);
 
 			output = s.Run("click exitButton", "wait 1");
 			Assert.DoesNotContain("Error", output);

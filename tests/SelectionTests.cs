@@ -20,7 +20,7 @@ namespace Tests
 			s = new Session("mainScene", platform);
 			if (load != null) s.Run(load);
 			foreach (var p in ModelParts.Parts) parts[p.Name] = s.Host.Find(p.Name);
-			s.Run("frames 3");
+			s.Run("wait 1");
 		}
 
 		static int Level(string tag) { return tag.EndsWith("SuperDeep") ? 3 : tag.EndsWith("Deep") ? 2 : 1; }
