@@ -371,6 +371,7 @@ public class nGui_QuizMain : MonoBehaviour
                     }
                 }
             }
+            else AddCurrentParent = true;
             if (AddCurrentParent == true)
             {
                 b = true;
