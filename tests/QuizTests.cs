@@ -61,7 +61,9 @@ namespace Tests
 		public void BeginScreenOpensWithTranslatedDropDownsAndHelpStacksOnce()
 		{
 			var s = Begin();
+			var hub = Find<nGui_HubMenu>();
 			Assert.True(Active(s, "quizBeginRoot"));
+			if (hub != null) Assert.False(hub.rootMenuPopUp.activeInHierarchy);
 			Assert.False(s.Get<SelectionOfObjects>("Hub").enabled);
 			Assert.Equal(new[] { "5", "10", "20" }, s.Get<UIPopupList>("questionNumberList").items);
 			Assert.Equal(new[] { "no timer", "10", "20", "30" }, s.Get<UIPopupList>("timerList").items);
@@ -87,9 +89,10 @@ namespace Tests
 			output += s.Run("click quizExitButton", "wait 1");
 			Assert.False(Active(s, "quizBeginRoot"));
 			Assert.False(s.Get<nGui_QuizBegin>("QuizBegin").enabled);
-			var hub = Find<nGui_HubMenu>();
-			if (hub != null) Assert.True(hub.enabled);
-			if (hub != null) Assert.DoesNotContain("Error:", output);
+			if (hub == null) return;   // the hub is built with the other menus
+			Assert.True(hub.enabled);
+			Assert.True(hub.rootMenuPopUp.activeInHierarchy);
+			Assert.DoesNotContain("Error:", output);
 		}
 
 		[Fact]
