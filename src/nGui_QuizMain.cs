@@ -703,7 +703,7 @@ public class nGui_QuizMain : MonoBehaviour
 
         // A time-out adds only this message, while a wrong button press already added its own
         // entry, so the pop-up list is not aligned one to one with questions.
-        if (RuntimeServices.ToBool(timesUp)) { foutePopUpTextenLijst.Add(notWithinTime); }
+        if (RuntimeServices.ToBool(timesUp)) { foutePopUpTextenLijst.Add(notWithinTime); timesUp = false; }
 
         fouteAntwoordenVraagNrLijst.Add(vraag + " " + huidigeVraag);
 		fouteAntwoordenLijst.Add(goedeQuizAntwoord);

@@ -129,7 +129,7 @@ namespace Tests
 		public void TimerRunsDownAndAQuestionLeftTooLongCountsAsWrong()
 		{
 			var s = Begin();
-			Start(s, "5", "3", "all");   // the timer is the drop-down's text: 3 seconds
+			Start(s, "3", "3", "all");   // the drop-downs' texts are parsed: 3 questions, 3 seconds each
 			Assert.True(Active(s, "quizTimerRoot"));
 			string good = AnswerOf(s, Quizzed());
 			s.Run("wait 1.5");
@@ -137,15 +137,22 @@ namespace Tests
 			Assert.InRange(float.Parse(Text(s, "quizTimeLabel"), System.Globalization.CultureInfo.InvariantCulture), -1.6f, -1.4f);
 			Assert.Equal("wrong answers:0", Text(s, "quizBadScoreLabel"));
 			s.Run("wait 1.6", "frames 6");
+			var quiz = s.Get<nGui_QuizMain>("QuizMain");
 			Assert.Equal("wrong answers:1", Text(s, "quizBadScoreLabel"));
 			Assert.Equal("correct answer was:" + good, Text(s, "quizMainTextLabel"));
-			Assert.Equal("question not answered within the time limit", s.Get<nGui_QuizMain>("QuizMain").foutePopUpTextenLijst.Single());
-			Assert.Equal("question2/5", Text(s, "quizQuestionNrLabel"));
+			Assert.Equal("question not answered within the time limit", quiz.foutePopUpTextenLijst.Single());
+			Assert.Equal("question2/3", Text(s, "quizQuestionNrLabel"));
 			// An answer in time stops its count: question 3 times out once, question 2 not at all.
 			Answer(s, true);
 			s.Run("wait 3.2");
-			Assert.Equal("wrong answers:2", Text(s, "quizBadScoreLabel"));
-			Assert.Equal("question4/5", Text(s, "quizQuestionNrLabel"));
+			Assert.Equal(2, quiz.fouteAntwoordenLijst.Count);
+			Assert.True(Active(s, "quizEndRoot"));
+			// A quiz without timer after one that ended on a time-out: a wrong answer keeps only its own entry.
+			OpenBegin(s);
+			Start(s, "5", "no timer", "all");
+			Assert.False(Active(s, "quizTimerRoot"));
+			Answer(s, false);
+			Assert.StartsWith("[649d2d]correct answer was:", quiz.foutePopUpTextenLijst.Single());
 		}
 
 		[Fact]
