@@ -72,8 +72,7 @@ namespace Example
 			Add<ShowHideObjects>(Hub);
 			Add<LeftRightFunctionality>(Hub);
 			Add<FG_AutoLocateObject>(Hub);
-			// Panels close at once: each hands the one panelInput to the next while an effect would still run.
-			Add<nGui_PanelEffects>(Hub, e => { e.mainGuiInput = MainGui; e.noBlndOUT = true; });
+			Add<nGui_PanelEffects>(Hub, e => e.mainGuiInput = MainGui);
 			Add<DownloadImages>(Hub);
 			Add<nGui_DragableContentsYlocation>(Hub);
 

@@ -108,7 +108,9 @@ namespace Tests
 			Assert.DoesNotContain("LocalizationGeneral", run);
 			Assert.Equal(new[] { "left", "right", "skull", "clavicle", "sternum", "humerus", "spine", "pelvis", "femur", "tibia", "trapezius", "deltoid", "biceps", "diaphragm", "brachialis", "psoas", "soleus" }.Select(n => n + "=vertaling"),
 				File.ReadAllLines(dir + "startGameObjsNames.txt"));
-			Assert.Equal(new[] { "selected=vertaling" }, File.ReadAllLines(dir + "startGuiScripts.txt"));
+			string[] keys = s.Get<LocalizationGeneral>("Hub").stringsToWrite;
+			Assert.Contains("selected", keys);
+			Assert.Equal(keys.Select(k => k + "=vertaling"), File.ReadAllLines(dir + "startGuiScripts.txt"));
 			string[] main = File.ReadAllLines(dir + "startMainText.txt");
 			string bar = new string('_', 76);
 			int at = System.Array.IndexOf(main, "FEMUR");
