@@ -13,7 +13,7 @@ namespace Tests
 		static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
 		static Transform[] Parts(GameObject parent) { return parent.GetComponentsInChildren<Transform>().Where(t => t != parent.transform).ToArray(); }
 
-		/// <summary>mainScene with the quiz begin screen open: through the hub's quiz button where the hub is built.</summary>
+		/// <summary>mainScene with the quiz begin screen open through the hub's quiz button.</summary>
 		static Session Begin()
 		{
 			var s = new Session("mainScene", platform: "Android");
@@ -24,10 +24,7 @@ namespace Tests
 
 		static void OpenBegin(Session s)
 		{
-			var hub = Find<nGui_HubMenu>();
-			if (hub != null) { hub.enabled = true; s.Run("wait 1"); hub.startQuizButton.SendMessage("OnClick"); }
-			else s.Get<nGui_QuizBegin>("QuizBegin").enabled = true;
-			s.Run("wait 1");
+			s.Run("click menuButton", "wait 1", "click quizButton", "wait 1");
 		}
 
 		static string Start(Session s, string questions, string timer, string type)
@@ -63,7 +60,7 @@ namespace Tests
 			var s = Begin();
 			var hub = Find<nGui_HubMenu>();
 			Assert.True(Active(s, "quizBeginRoot"));
-			if (hub != null) Assert.False(hub.rootMenuPopUp.activeInHierarchy);
+			Assert.False(hub.rootMenuPopUp.activeInHierarchy);
 			Assert.False(s.Get<SelectionOfObjects>("Hub").enabled);
 			Assert.Equal(new[] { "5", "10", "20" }, s.Get<UIPopupList>("questionNumberList").items);
 			Assert.Equal(new[] { "no timer", "10", "20", "30" }, s.Get<UIPopupList>("timerList").items);
@@ -89,7 +86,6 @@ namespace Tests
 			output += s.Run("click quizExitButton", "wait 1");
 			Assert.False(Active(s, "quizBeginRoot"));
 			Assert.False(s.Get<nGui_QuizBegin>("QuizBegin").enabled);
-			if (hub == null) return;   // the hub is built with the other menus
 			Assert.True(hub.enabled);
 			Assert.True(hub.rootMenuPopUp.activeInHierarchy);
 			Assert.DoesNotContain("Error:", output);
@@ -209,8 +205,7 @@ namespace Tests
 			Assert.False(Active(s, "quizEndPopUpRoot"));
 			Assert.True(Active(s, "quizEndRoot"));
 
-			// The exit applies the display settings again: it needs the display menu, built with the hub menus.
-			if (Find<nGui_DisplayMenu>() == null) return;
+			// The exit applies the display settings again.
 			var orbit = Find<TBDragOrbit>();
 			string output = s.Run("click quizEndExitButton", "wait 1.5");
 			Assert.DoesNotContain("Error:", output);
