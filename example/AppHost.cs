@@ -221,9 +221,10 @@ namespace Example
 		void Show(string[] a)
 		{
 			GameObject go;
-			if (a.Length == 3 && TryFind(a[0], out go) && go.GetComponents(typeof(Component)).Any(c => c.GetType().Name == a[1]))
+			string name = string.Join(" ", a.Take(a.Length - 2)), type = a[Math.Max(a.Length - 2, 0)], field = a[a.Length - 1];
+			if (a.Length >= 3 && TryFind(name, out go) && go.GetComponents(typeof(Component)).Any(c => c.GetType().Name == type))
 			{
-				output.WriteLine(a[0] + "." + a[1] + "." + a[2] + " = " + Format(Member(Component(go, a[1]), a[2])));
+				output.WriteLine(name + "." + type + "." + field + " = " + Format(Member(Component(go, type), field)));
 				return;
 			}
 			go = Find(string.Join(" ", a));

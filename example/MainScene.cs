@@ -15,6 +15,7 @@ namespace Example
 
 		static void MainScene()
 		{
+			InputPanels.Clear();
 			BoneEasy = Tex("bonesEasy"); BoneRealistic = Tex("bonesRealistic");
 			MuscleEasy = Tex("muscleEasy"); MuscleRealistic = Tex("muscleRealistic");
 			BoneMat = Mat("bones", "Diffuse", BoneEasy);
@@ -74,7 +75,7 @@ namespace Example
 			Add<FG_AutoLocateObject>(Hub);
 			Add<nGui_PanelEffects>(Hub, e => e.mainGuiInput = MainGui);
 			Add<DownloadImages>(Hub);
-			Add<nGui_DragableContentsYlocation>(Hub);
+			Add<nGui_DragableContentsYlocation>(Hub, BuildContentsList);
 
 			// The selection label and the hide checkbox under it.
 			GameObject selection = Obj("selection", MainGui, -300, 330);
@@ -122,6 +123,7 @@ namespace Example
 			BuildMenus();
 			BuildInformationPopUp();
 			BuildQuiz();
+			BuildSamplePopUp();
 			Add<nGui_adjustWidthInputPanelsAutomatic>(UiRoot, a => a.insertRootObjetsToScale = InputPanels.ToArray());
 		}
 

@@ -110,7 +110,7 @@ namespace Example
 			Add<generalHub>(hub, h => { h.parentGameObjsInteraction = new[] { skeleton, muscles }; h.guiLayer = 1 << GuiLayer; });
 			Add<FingerGestures>(Obj("FingerGestures"));
 
-			GameObject cam = Obj("Main Camera", null, 0, 0, -10);
+			GameObject cam = Obj("NavCamera", null, 0, 0, -10);
 			cam.tag = "MainCamera";
 			Add<Camera>(cam);
 			Add<Manual3DNaviation>(cam, m => { m.target = target.transform; m.minDistance = 2; });
