@@ -25,13 +25,5 @@ namespace Example
 			d.inputAllLabels = new List<string> { "Bones", "Muscles" };
 			d.inputAllLabels2 = new List<string> { "skeleton", "organs", "muscles" };
 		}
-
-		/// <summary>A pop-up root 800 wide, inactive as pop-ups start; the panel builders add theirs beside it.</summary>
-		static void BuildSamplePopUp()
-		{
-			GameObject popUp = Inactive(Obj("samplePopUp", UiRoot));
-			Sprite("samplePopUpBackground", popUp, 0, 0, 800, 400);
-			InputPanels.Add(popUp);
-		}
 	}
 }

@@ -123,7 +123,6 @@ namespace Example
 			BuildMenus();
 			BuildInformationPopUp();
 			BuildQuiz();
-			BuildSamplePopUp();
 			Add<nGui_adjustWidthInputPanelsAutomatic>(UiRoot, a => a.insertRootObjetsToScale = InputPanels.ToArray());
 		}
 

@@ -54,15 +54,14 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData("400x600", 0.5533f)]
+		[InlineData("400x600", 0.7767f)]
 		[InlineData("900x600", 1f)]
 		public void InputPanelsScaleToNarrowScreensAndStayInactive(string screen, float scale)
 		{
 			var s = new Session("mainScene", screen: screen);
-			GameObject panel = s.Host.Find("samplePopUp");
+			GameObject panel = s.Host.Find("searchRoot");
 			Assert.Equal(scale, panel.transform.localScale.x, 3);
 			Assert.False(panel.activeSelf);
-			Assert.False(s.Host.Find("samplePopUpBackground").activeSelf);
 		}
 
 		[Fact]
