@@ -120,5 +120,14 @@ namespace Tests
 			Assert.Equal(bar, main.Last());
 			Assert.Contains("= [\"cranium\", \"clavicula(sinister)\"", Names(s));
 		}
+
+		[Fact]
+		public void PopUpListItemsAreTranslatedTheFirstOnItsLabel()
+		{
+			var s = new Session();
+			s.Run("select languageList Dutch", "click startButton", "wait 4", "click menuButton", "wait 1", "click quizButton", "wait 1");
+			Assert.Equal(new[] { "alles", "spieren", "skelet" }, s.Get<UIPopupList>("quizTypeList").items);
+			Assert.Equal("alles", s.Get<UILabel>("quizTypeLabel").text);
+		}
 	}
 }
