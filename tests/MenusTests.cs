@@ -51,16 +51,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void InformationButtonClosesTheHub()
+		public void InformationButtonOpensThePopUpInTheHubsPlace()
 		{
 			var s = new Session("mainScene", "Android");
-			var holder = new GameObject("informationStandIn");
-			holder.SetActive(false);
-			var popUp = holder.AddComponent<nGui_PopUpTextImage01>();
-			popUp.enabled = false;
-			s.Get<generalHub>("Hub").nGui_PopUpTextImage01Script = popUp;
-			s.Run("wait 2", "click menuButton", "wait 1", "click informationButton", "wait 1");
-			Assert.True(popUp.enabled);
+			string output = s.Run("wait 2", "click menuButton", "wait 1", "click informationButton", "wait 1");
+			Assert.DoesNotContain("Error", output);
+			Assert.True(s.Get<generalHub>("Hub").nGui_PopUpTextImage01Script.enabled);
+			Assert.True(On(s, "infoPopUpRoot"));
 			Assert.False(s.Get<nGui_HubMenu>("HubMenu").enabled);
 			Assert.False(On(s, "hubRoot"));
 		}
