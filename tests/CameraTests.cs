@@ -9,7 +9,7 @@ namespace Tests
 		static float F(object o, string field) { return (float)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o); }
 
 		/// <summary>mainScene with the model renamed and started; the target set while parts still carry their scene names.</summary>
-		static Session Main(string target, string tag = null)
+		static Session MainScene(string target, string tag = null)
 		{
 			var s = new Session("mainScene");
 			s.Run("set Hub FG_AutoLocateObject locateZoomTarget " + target);
@@ -21,7 +21,7 @@ namespace Tests
 		[Fact]
 		public void AutoLocateZoomsOnThePartAndResetComesBackAFrameLater()
 		{
-			var s = Main("Femur_left");
+			var s = MainScene("Femur_left");
 			var orbit = s.Get<TBDragOrbit>("Main Camera");
 			Assert.DoesNotContain("Error", s.Run("send Hub zoomLocateRotateObject", "frames 60"));
 			Assert.Equal(new Vector3(2.4f, -2.4f, 0), orbit.idealPosition);
@@ -45,7 +45,7 @@ namespace Tests
 		[InlineData("bottomSuperDeep", 0, -90)]
 		public void AutoLocateTurnsToTheSideOfTheTag(string tag, float yaw, float pitch)
 		{
-			var s = Main("Sternum", tag);
+			var s = MainScene("Sternum", tag);
 			var orbit = s.Get<TBDragOrbit>("Main Camera");
 			s.Run("send Hub zoomLocateRotateObject", "frames 2");
 			Assert.Equal(yaw, orbit.idealYaw);
@@ -55,7 +55,7 @@ namespace Tests
 		[Fact]
 		public void AutoLocateKeepsTheLastValuesWithNoTargetOrAnUnknownTag()
 		{
-			var s = Main("Femur_left");
+			var s = MainScene("Femur_left");
 			var orbit = s.Get<TBDragOrbit>("Main Camera");
 			s.Run("send Hub zoomLocateRotateObject", "frames 2");
 			// An untagged part: moved to, but the angles stay.
