@@ -128,6 +128,7 @@ namespace Example
 			{
 				c.rootChartPopUp = root;
 				c.textLeftLabel = Label("chartTextLeft", root, "tap a number", -280, 0);
+				Add<nGui_TextLeftPressedActions>(c.textLeftLabel);
 				c.textLeftPerNumber = entries;
 				c.exitButton = Captioned("chartExitButton", root, "back", -280, -260);
 				c.enabled = false;
