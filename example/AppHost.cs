@@ -42,8 +42,10 @@ namespace Example
 			string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (w.Length == 0 || w[0].StartsWith("#")) return;
 			try { Run(w[0], w.Skip(1).ToArray(), line.Trim()); }
-			catch (HostError e) { output.WriteLine("error: " + e.Message); }
-			catch (FormatException e) { output.WriteLine("error: " + e.Message); }
+			catch (Exception e) when (e is HostError || e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is OverflowException)
+			{
+				output.WriteLine("error: " + e.Message);
+			}
 		}
 
 		class HostError : Exception { public HostError(string m) : base(m) { } }
