@@ -25,18 +25,7 @@ namespace Example
 			LowQualityMat = Mat("lowQuality", "Mobile/Diffuse");
 			HighQualityMat = Mat("highQuality", "Bumped Specular");
 
-			// The model: parts on the model layer, each a unit cube with a renderer and a collider.
-			GameObject model = Obj("Model");
-			model.layer = ModelLayer;
-			Skeleton = Obj("skeleton", model);
-			Muscles = Obj("muscles", model);
-			foreach (var p in ModelParts.Parts)
-			{
-				GameObject part = Obj(p.Name, p.Parent == "skeleton" ? Skeleton : Muscles, p.X, p.Y, p.Z);
-				part.tag = p.Tag;
-				Add<Renderer>(part, r => r.sharedMaterial = p.Parent == "skeleton" ? BoneMat : MuscleMat);
-				Add<Collider>(part);
-			}
+			GameObject model = Model(BoneMat, MuscleMat, out Skeleton, out Muscles);
 			SkinFull = Obj("skinFull", model, 0, 0, 3);
 			SkinHalf = Obj("skinHalf", model, 0, -2, 3);
 			foreach (GameObject skin in new[] { SkinFull, SkinHalf })

@@ -81,20 +81,31 @@ namespace Example
 			Add<rotatingLoadingIcon>(Sprite("loadingIcon", root, 0, 80, 40, 40));
 		}
 	
+		/// <summary>The model: the skeleton and muscles parents with their parts on the model layer, each
+		/// a unit cube with a renderer and a collider.</summary>
+		static GameObject Model(Material bones, Material muscle, out GameObject skeleton, out GameObject muscles)
+		{
+			GameObject model = Obj("Model");
+			model.layer = ModelLayer;
+			skeleton = Obj("skeleton", model);
+			muscles = Obj("muscles", model);
+			foreach (var p in ModelParts.Parts)
+			{
+				bool bone = p.Parent == "skeleton";
+				GameObject part = Obj(p.Name, bone ? skeleton : muscles, p.X, p.Y, p.Z);
+				part.tag = p.Tag;
+				Add<Renderer>(part, r => r.sharedMaterial = bone ? bones : muscle);
+				Add<Collider>(part);
+			}
+			return model;
+		}
+
 		/// <summary>The model with its own camera for the camera scripts that the app's scenes have no
 		/// place for; Manual3DNaviation is on, the others are switched with `set`.</summary>
 		static void Navigation()
 		{
-			GameObject model = Obj("Model");
-			model.layer = ModelLayer;
-			GameObject skeleton = Obj("skeleton", model), muscles = Obj("muscles", model);
-			foreach (var p in ModelParts.Parts)
-			{
-				GameObject part = Obj(p.Name, p.Parent == "skeleton" ? skeleton : muscles, p.X, p.Y, p.Z);
-				part.tag = p.Tag;
-				Add<Renderer>(part, r => r.sharedMaterial = Mat("bones"));
-				Add<Collider>(part);
-			}
+			GameObject skeleton, muscles;
+			GameObject model = Model(Mat("bones"), Mat("muscle"), out skeleton, out muscles);
 			GameObject centre = Obj("centre", model);
 			centre.transform.localScale = new Vector3(10, 10, 1);
 			Add<Renderer>(centre);
