@@ -602,11 +602,18 @@ public partial class LocalizationGeneral : MonoBehaviour
 		string links = linksZoekNaam.Replace("(", string.Empty).Replace(")", string.Empty).ToLower();
 		string rechts = rechtsZoekNaam.Replace("(", string.Empty).Replace(")", string.Empty).ToLower();
 		nameToCleanUp = nameToCleanUp.ToLower();
-		left = false; right = false;
+		left = false;
+		right = false;
 		if(nameToCleanUp.Contains(links))
-			{ left = true; nameToCleanUp = nameToCleanUp.Replace(links, string.Empty); }
+		{
+			left = true;
+			nameToCleanUp = nameToCleanUp.Replace(links, string.Empty);
+		}
 		else if(nameToCleanUp.Contains(rechts))
-			{ right = true; nameToCleanUp = nameToCleanUp.Replace(rechts, string.Empty); }
+		{
+			right = true;
+			nameToCleanUp = nameToCleanUp.Replace(rechts, string.Empty);
+		}
 		nameToCleanUp = nameToCleanUp.Trim(' ', '_');
 	}
 	

@@ -23,7 +23,7 @@ public class nGUi_PopUpListTranslation : MonoBehaviour
 		{
 			LocalizationGeneralScript.inputNameGuiFileLos = listInput[i];
 			LocalizationGeneralScript.guiScriptStringTranslations();
-			if (LocalizationGeneralScript.outputNameGuiFileLos != null)
+			if (LocalizationGeneralScript.outputNameGuiFileLos != string.Empty)
 			{
 				listInput[i] = LocalizationGeneralScript.outputNameGuiFileLos;
 			}

@@ -450,12 +450,10 @@ public class nGui_QuizMain : MonoBehaviour
     {
         //get random knop en altijd 1 goed antwoord:
         randomGoedeKnop = UnityEngine.Random.Range(1, 5);
-        // Random.Range with ints excludes the upper bound, so indices run from 1 to Count-1 and
-        // index 0 of objectList is never chosen as the correct or a wrong answer.
-        selectRandomGoedObject = UnityEngine.Random.Range(1, objectList.Count);
-        selectRandomFoutObject = UnityEngine.Random.Range(1, objectList.Count);
-        selectRandomFoutObject2 = UnityEngine.Random.Range(1, objectList.Count);
-        selectRandomFoutObject3 = UnityEngine.Random.Range(1, objectList.Count);
+        selectRandomGoedObject = UnityEngine.Random.Range(0, objectList.Count);
+        selectRandomFoutObject = UnityEngine.Random.Range(0, objectList.Count);
+        selectRandomFoutObject2 = UnityEngine.Random.Range(0, objectList.Count);
+        selectRandomFoutObject3 = UnityEngine.Random.Range(0, objectList.Count);
 
         //onder de 4 verschillende gradaties:
         if (randomGoedeKnop == 1)

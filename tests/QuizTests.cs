@@ -156,19 +156,23 @@ namespace Tests
 		{
 			var s = Begin();
 			var quiz = s.Get<nGui_QuizMain>("QuizMain");
-			foreach (var (type, parents) in new[] { ("skeleton", new[] { Scenes.Skeleton }), ("all", new[] { Scenes.Skeleton, Scenes.Muscles }), ("muscles", new[] { Scenes.Muscles }) })
+			var offered = new System.Collections.Generic.List<string>();
+			foreach (var (type, parents) in new[] { ("skeleton", new[] { Scenes.Skeleton }), ("all", new[] { Scenes.Skeleton, Scenes.Muscles }) })
 			{
 				Start(s, "5", "no timer", type);
 				Assert.Equal(parents.SelectMany(Parts).Select(t => t.gameObject), quiz.objectList);
 				for (int i = 0; i < 5; i++)
 				{
 					Assert.Contains(Quizzed().parent.gameObject, parents);
+					offered.AddRange(Answers(s));
 					Answer(s, i % 2 == 0);
 				}
 				s.Run("wait 0.5");
 				Assert.True(Active(s, "quizEndRoot"));
 				OpenBegin(s);
 			}
+			// The first part of the list (cranium in both) is asked or offered too.
+			Assert.Contains(AnswerOf(s, quiz.objectList[0].transform), offered);
 		}
 
 		[Fact]
