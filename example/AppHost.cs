@@ -17,11 +17,12 @@ namespace Example
 
 		public AppHost(TextWriter output) { this.output = output; }
 
-		/// <summary>A fresh engine with the scenes registered and the first scene loaded.</summary>
-		public bool Start(string platform, string screen, string scene)
+		/// <summary>A fresh engine with the scenes registered and the first scene loaded; offline: the device has no network.</summary>
+		public bool Start(string platform, string screen, string scene, bool offline = false)
 		{
 			Host.Reset();
 			Host.Output = output;
+			Application.forceNotReachable = offline;
 			RuntimePlatform p;
 			string[] size = screen.Split('x');
 			if (!Enum.TryParse(platform, out p) || size.Length != 2) { output.WriteLine("bad --platform or --screen"); return false; }
@@ -68,7 +69,7 @@ namespace Example
 				case "frames": Need(a, 1); Frames(int.Parse(a[0])); break;
 				case "show": Need(a, 1); Show(a); break;
 				case "send": Need(a, 2); Find(string.Join(" ", a.Take(a.Length - 1))).SendMessage(a[a.Length - 1]); break;
-				case "set": Need(a, 4); SetMember(Component(Find(a[0]), a[1]), a[2], string.Join(" ", a.Skip(3))); break;
+				case "set": Need(a, 4); Set(a); break;
 				case "load": Need(a, 1); Load(a); break;
 				default: throw new HostError("unknown command " + cmd);
 			}
@@ -125,17 +126,17 @@ namespace Example
 			Frames(1);
 		}
 
-		static Touch Finger(int id, Vector2 at, Vector2 delta, TouchPhase phase, int taps)
+		static Touch Finger(Vector2 at, Vector2 delta, TouchPhase phase, int taps)
 		{
-			return new Touch { fingerId = id, position = at, deltaPosition = delta, phase = phase, tapCount = taps };
+			return new Touch { position = at, deltaPosition = delta, phase = phase, tapCount = taps };
 		}
 
 		void Tap(float x, float y, int taps)
 		{
 			var at = new Vector2(x, y);
-			Input.touches.Add(Finger(0, at, new Vector2(0, 0), TouchPhase.Began, taps));
+			Input.touches.Add(Finger(at, new Vector2(0, 0), TouchPhase.Began, taps));
 			Frames(1);
-			Input.touches[0] = Finger(0, at, new Vector2(0, 0), TouchPhase.Ended, taps);
+			Input.touches[0] = Finger(at, new Vector2(0, 0), TouchPhase.Ended, taps);
 			Frames(1);
 			Input.touches.Clear();
 		}
@@ -144,15 +145,15 @@ namespace Example
 		{
 			var at = new Vector2(Screen.width / 2f, Screen.height / 2f);
 			var step = new Vector2(dx / 10, dy / 10);
-			Input.touches.Add(Finger(0, at, new Vector2(0, 0), TouchPhase.Began, 1));
+			Input.touches.Add(Finger(at, new Vector2(0, 0), TouchPhase.Began, 1));
 			Frames(1);
 			for (int i = 0; i < 10; i++)
 			{
 				at = at + step;
-				Input.touches[0] = Finger(0, at, step, TouchPhase.Moved, 1);
+				Input.touches[0] = Finger(at, step, TouchPhase.Moved, 1);
 				Frames(1);
 			}
-			Input.touches[0] = Finger(0, at, new Vector2(0, 0), TouchPhase.Ended, 1);
+			Input.touches[0] = Finger(at, new Vector2(0, 0), TouchPhase.Ended, 1);
 			Frames(1);
 			Input.touches.Clear();
 		}
@@ -161,18 +162,18 @@ namespace Example
 		{
 			Vector2 c = new Vector2(Screen.width / 2f, Screen.height / 2f), a = c - new Vector2(100, 0), b = c + new Vector2(100, 0);
 			var step = new Vector2(delta / 20, 0);
-			Input.touches.Add(Finger(0, a, new Vector2(0, 0), TouchPhase.Began, 1));
-			Input.touches.Add(Finger(1, b, new Vector2(0, 0), TouchPhase.Began, 1));
+			Input.touches.Add(Finger(a, new Vector2(0, 0), TouchPhase.Began, 1));
+			Input.touches.Add(Finger(b, new Vector2(0, 0), TouchPhase.Began, 1));
 			Frames(1);
 			for (int i = 0; i < 10; i++)
 			{
 				a = a - step; b = b + step;
-				Input.touches[0] = Finger(0, a, new Vector2(-step.x, 0), TouchPhase.Moved, 1);
-				Input.touches[1] = Finger(1, b, step, TouchPhase.Moved, 1);
+				Input.touches[0] = Finger(a, new Vector2(-step.x, 0), TouchPhase.Moved, 1);
+				Input.touches[1] = Finger(b, step, TouchPhase.Moved, 1);
 				Frames(1);
 			}
-			Input.touches[0] = Finger(0, a, new Vector2(0, 0), TouchPhase.Ended, 1);
-			Input.touches[1] = Finger(1, b, new Vector2(0, 0), TouchPhase.Ended, 1);
+			Input.touches[0] = Finger(a, new Vector2(0, 0), TouchPhase.Ended, 1);
+			Input.touches[1] = Finger(b, new Vector2(0, 0), TouchPhase.Ended, 1);
 			Frames(1);
 			Input.touches.Clear();
 		}
@@ -191,6 +192,14 @@ namespace Example
 				}
 			});
 			output.WriteLine("scene " + a[0]);
+		}
+
+		/// <summary>set NAME COMPONENT FIELD VALUE: NAME and VALUE may hold spaces; NAME is the first words that name an object with that component.</summary>
+		void Set(string[] a)
+		{
+			int n = 1;
+			while (n < a.Length - 3 && !HasComponent(string.Join(" ", a.Take(n)), a[n])) n++;
+			SetMember(Component(Find(string.Join(" ", a.Take(n))), a[n]), a[n + 1], string.Join(" ", a.Skip(n + 2)));
 		}
 
 		/// <summary>The inspector: a field or property set from text.</summary>
@@ -223,14 +232,13 @@ namespace Example
 		/// <summary>What a user would see of an object, or one member's value.</summary>
 		void Show(string[] a)
 		{
-			GameObject go;
 			string name = string.Join(" ", a.Take(a.Length - 2)), type = a[Math.Max(a.Length - 2, 0)], field = a[a.Length - 1];
-			if (a.Length >= 3 && TryFind(name, out go) && go.GetComponents(typeof(Component)).Any(c => c.GetType().Name == type))
+			if (a.Length >= 3 && HasComponent(name, type))
 			{
-				output.WriteLine(name + "." + type + "." + field + " = " + Format(Member(Component(go, type), field)));
+				output.WriteLine(name + "." + type + "." + field + " = " + Format(Member(Component(Find(name), type), field)));
 				return;
 			}
-			go = Find(string.Join(" ", a));
+			GameObject go = Find(string.Join(" ", a));
 			Transform t = go.transform;
 			output.WriteLine(go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + " position " + t.position + " rotation " + t.rotation + " scale " + t.localScale);
 			foreach (Component c in go.GetComponents(typeof(Component)))
@@ -240,9 +248,9 @@ namespace Example
 			}
 		}
 
-		bool TryFind(string name, out GameObject go)
+		bool HasComponent(string name, string type)
 		{
-			try { go = Find(name); return true; } catch (HostError) { go = null; return false; }
+			try { return Find(name).GetComponents(typeof(Component)).Any(c => c.GetType().Name == type); } catch (HostError) { return false; }
 		}
 
 		static object Member(object target, string name)

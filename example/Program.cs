@@ -8,15 +8,17 @@ namespace Example
 		public static int Main(string[] args)
 		{
 			string platform = "WindowsPlayer", screen = "1024x768", scene = "StartUpMainMenu";
-			for (int i = 0; i + 1 < args.Length; i += 2)
+			bool offline = false;
+			for (int i = 0; i < args.Length; i++)
 			{
-				if (args[i] == "--platform") platform = args[i + 1];
-				else if (args[i] == "--screen") screen = args[i + 1];
-				else if (args[i] == "--scene") scene = args[i + 1];
+				if (args[i] == "--offline") offline = true;
+				else if (i + 1 < args.Length && args[i] == "--platform") platform = args[++i];
+				else if (i + 1 < args.Length && args[i] == "--screen") screen = args[++i];
+				else if (i + 1 < args.Length && args[i] == "--scene") scene = args[++i];
 				else { Console.WriteLine("unknown option " + args[i]); return 2; }
 			}
 			var host = new AppHost(Console.Out);
-			if (!host.Start(platform, screen, scene)) return 2;
+			if (!host.Start(platform, screen, scene, offline)) return 2;
 			string line;
 			while ((line = Console.ReadLine()) != null)
 			{

@@ -21,18 +21,30 @@ namespace UnityEngine
 		public static void RegisterScene(string name, Action build) { builders[name] = build; }
 		public static bool HasScene(string name) { return builders.ContainsKey(name); }
 
-		/// <summary>Replaces the scene now: the builder creates the objects, beforeWake may change them, then they are awakened.</summary>
+		/// <summary>Replaces the scene now: the builder creates the objects, beforeWake may change them, then they are awakened.
+		/// If either throws, the new objects go and the old scene stays as it was.</summary>
 		public static void LoadScene(string name, Action beforeWake = null)
 		{
 			if (!builders.ContainsKey(name)) { Debug.LogError("Level '" + name + "' couldn't be loaded"); return; }
-			foreach (GameObject go in Engine.objects.ToArray())
-				if (!go.prefab && !Engine.kept.Contains(go.transform.root.gameObject)) Engine.DestroyNow(go);
+			List<GameObject> before = Engine.objects.ToList(), prefabs = Engine.prefabs.ToList();
+			List<GameObject> old = before.Where(go => !go.prefab && !Engine.kept.Contains(go.transform.root.gameObject)).ToList();
+			string oldScene = LoadedScene;
+			Engine.objects.RemoveAll(old.Contains);
 			Engine.prefabs.Clear();
-			Engine.coroutines.RemoveAll(c => c.owner.destroyed);
 			LoadedScene = name;
 			Engine.building = true;
 			try { builders[name](); if (beforeWake != null) beforeWake(); }
+			catch
+			{
+				foreach (GameObject go in Engine.objects.Concat(Engine.prefabs).Except(before).ToArray()) Engine.DestroyNow(go);
+				Engine.objects.Clear(); Engine.objects.AddRange(before);
+				Engine.prefabs.Clear(); Engine.prefabs.AddRange(prefabs);
+				LoadedScene = oldScene;
+				throw;
+			}
 			finally { Engine.building = false; }
+			foreach (GameObject go in old) Engine.DestroyNow(go);
+			Engine.coroutines.RemoveAll(c => c.owner.destroyed);
 			foreach (GameObject go in Engine.objects.ToArray())
 				if (!go.destroyed && !go.prefab && go.activeInHierarchy)
 					foreach (Component c in go.components.ToArray())
@@ -235,7 +247,7 @@ namespace UnityEngine
 		{
 			if (!owner.gameObject.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+				Debug.LogError("StartCoroutine on '" + owner.name + "': its object is inactive, so no coroutine runs");
 				return null;
 			}
 			var c = new Coroutine { routine = routine, owner = owner };

@@ -108,7 +108,7 @@ namespace UnityEngine
 				if (c != null && c.enabled && Engine.Intersect(ray, c.bounds, out t) && t <= best)
 				{
 					best = t; any = true;
-					hit = new RaycastHit { transform = go.transform, distance = t, point = ray.origin + ray.direction * t };
+					hit = new RaycastHit { transform = go.transform };
 				}
 			}
 			return any;

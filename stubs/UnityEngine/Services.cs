@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Net.NetworkInformation;
 
 namespace UnityEngine
 {
@@ -14,7 +13,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId, tapCount;
+		public int tapCount;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
 	}
@@ -77,7 +76,7 @@ namespace UnityEngine
 		public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
 		/// <summary>The folder that holds Resources/; the host points it at its copy.</summary>
 		public static string dataPath = "";
-		/// <summary>Host entry point: answer NotReachable whatever the machine's network.</summary>
+		/// <summary>Host entry point: the device's network, reachable unless this is set.</summary>
 		public static bool forceNotReachable;
 		internal static string pendingLevel;
 		internal static AsyncOperation asyncOp;
@@ -94,12 +93,7 @@ namespace UnityEngine
 
 		public static NetworkReachability internetReachability
 		{
-			get
-			{
-				bool up = !forceNotReachable && NetworkInterface.GetAllNetworkInterfaces().Any(n =>
-					n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback);
-				return up ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
-			}
+			get { return forceNotReachable ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; }
 		}
 		public static void OpenURL(string url) { Engine.Print("[browser] open " + url); }
 		public static void Quit() { Engine.Print("[window] quit"); }
