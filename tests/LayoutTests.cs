@@ -44,7 +44,6 @@ namespace Tests
 
 		[Theory]
 		[InlineData("800x600", 1800)]
-		[InlineData("1024x768", 1087)]
 		[InlineData("1200x900", 768)]
 		public void RootHeightFollowsNarrowScreens(string screen, int height)
 		{

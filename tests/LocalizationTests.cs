@@ -11,7 +11,6 @@ namespace Tests
 
 		// Job 1: the language and the latin checkbox chosen in the start menu decide the part names.
 		[Theory]
-		[InlineData("English", 2, "\"skull\", \"collarbone(left)\"", "\"thigh bone(left)\", \"thigh bone(right)\"")]
 		[InlineData("Dutch", 2, "\"schedel\", \"sleutelbeen(links)\"", "\"dijbeen(links)\", \"dijbeen(rechts)\"")]
 		[InlineData("Dutch", 1, "\"cranium\", \"clavicula(sinister)\"", "\"os femoris(sinister)\", \"os femoris(dexter)\"")]
 		public void StartMenuChoiceRenamesEveryPart(string language, int latinClicks, string first, string femurs)

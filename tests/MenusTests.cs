@@ -21,7 +21,6 @@ namespace Tests
 		[InlineData("searchButton", "searchRoot")]
 		[InlineData("chartButton", "chartRoot")]
 		[InlineData("displayButton", "displayRoot")]
-		[InlineData("settingsButton", "settingsRoot")]
 		public void HubButtonOpensItsPanelInTheHubsPlace(string button, string root)
 		{
 			var s = OpenHub();

@@ -45,12 +45,13 @@ namespace Tests
 		static string[] Answers(Session s) { return Enumerable.Range(1, 4).Select(i => Text(s, "answerLabel" + i)).ToArray(); }
 
 		/// <summary>Clicks the right answer's button or a wrong one; returns the answer given.</summary>
-		static string Answer(Session s, bool right)
+		static string Answer(Session s, bool right, System.Collections.Generic.List<string> printed = null)
 		{
 			string good = AnswerOf(s, Quizzed());
 			int i = System.Array.FindIndex(Answers(s), a => (a == good) == right) + 1;
 			string given = Text(s, "answerLabel" + i);
-			s.Run("click answerButton" + i, "frames 6");
+			string output = s.Run("click answerButton" + i, "frames 6");
+			if (printed != null) printed.Add(output);
 			return given;
 		}
 
@@ -105,20 +106,21 @@ namespace Tests
 			Assert.Contains(AnswerOf(s, part), answers);
 			Assert.Equal(part.renderer.bounds.center, Find<TBDragOrbit>().idealPosition);
 
-			Answer(s, true);
+			var printed = new System.Collections.Generic.List<string>();
+			Answer(s, true, printed);
 			Assert.Equal("good answers:1", Text(s, "quizGoodScoreLabel"));
 			Assert.Contains(Text(s, "quizMainTextLabel"), new[] { "nice!", "superb!", "great!", "good!" });
 			Assert.Equal("question2/5", Text(s, "quizQuestionNrLabel"));
 
 			string good = AnswerOf(s, Quizzed());
-			string given = Answer(s, false);
+			string given = Answer(s, false, printed);
 			Assert.Equal("wrong answers:1", Text(s, "quizBadScoreLabel"));
 			Assert.Equal("correct answer was:" + good, Text(s, "quizMainTextLabel"));
 			var quiz = s.Get<nGui_QuizMain>("QuizMain");
 			Assert.Equal(new[] { good }, quiz.fouteAntwoordenLijst);
 			Assert.Equal(new[] { "question 2" }, quiz.fouteAntwoordenVraagNrLijst);
 			Assert.Equal("[649d2d]correct answer was:[-]" + good + "\n[cd4444]your answer was:[-]" + given, quiz.foutePopUpTextenLijst.Single());
-			Assert.DoesNotContain("Error:", output + s.Run());
+			Assert.DoesNotContain("Error:", output + string.Concat(printed));
 		}
 
 		[Fact]

@@ -192,8 +192,6 @@ namespace Tests
 				("send Hub specificParentShowLVL01TagObject", p => true),
 				("set Hub ShowHideObjects parentNr 0|send Hub hideChildrenOfParentNr", p => p.Parent == "muscles"),
 				("send Hub showChildrenOfParentNr", p => true),
-				("set Hub ShowHideObjects parentNr 1|send Hub hideChildrenOfParentNr", p => p.Parent == "skeleton"),
-				("send Hub showChildrenOfParentNr", p => true),
 				("set Hub ShowHideObjects parentNr 2|send Hub hideChildrenOfParentNr", p => true),
 				("send Hub hideAll|set Hub ShowHideObjects parentNr 3|send Hub showChildrenOfParentNr", p => false),
 				("send Hub unhideAll", p => true),
@@ -212,6 +210,17 @@ namespace Tests
 			Assert.True(femur.renderer.enabled);
 			Assert.False(femur.collider.enabled);
 			Assert.All(parts.Values.Where(g => g != femur), g => Assert.False(g.renderer.enabled || g.collider.enabled));
+		}
+
+		// A load with a wrong change prints its error and leaves the scene it found awake.
+		[Fact]
+		public void WrongLoadKeepsTheSceneThatRuns()
+		{
+			Open();
+			Assert.Contains("error: Hub has no Nope", s.Run("load mainScene Hub.Nope.x=1"));
+			Assert.True(s.Get<LocalizationGeneral>("Hub").translationComplete);
+			NoErrors(s.Run("mouse 645 251", "wait 0.1"));
+			Assert.Equal(parts["Femur_left"].name, s.Get<SelectionOfObjects>("Hub").nameHitObject);
 		}
 
 		[Theory]

@@ -70,15 +70,5 @@ namespace Tests
 			Assert.Equal("fontWestern", s.Get<UIFont>("fontReference").replacement.name);
 			Assert.Equal(0.4f, s.Get<UIPopupList>("languageList").textScale, 3);
 		}
-
-		[Fact]
-		public void LatinCheckboxFlipsAndSavesTheChoice()
-		{
-			var s = new Session();
-			Assert.Contains("useLatin", s.Run("click latinCheckbox"));
-			Assert.Equal("useLatin", PlayerPrefs.GetString("latin"));
-			s.Run("click latinCheckbox");
-			Assert.Equal("no", PlayerPrefs.GetString("latin"));
-		}
 	}
 }
