@@ -98,10 +98,8 @@ namespace Example
 		UIPopupList Popup(string name) { return (UIPopupList)Need(Find(name).GetComponent(typeof(UIPopupList)), name, "popup list"); }
 		UILabel Label(string name) { return (UILabel)Need(Find(name).GetComponent(typeof(UILabel)), name, "label"); }
 		static Component Need(Component c, string name, string what) { if (c == null) throw new HostError(name + " has no " + what); return c; }
-		static Component Component(GameObject go, string type)
-		{
-			return Need(go.GetComponents(typeof(Component)).FirstOrDefault(c => c.GetType().Name == type), go.name, type);
-		}
+		static Component Component(GameObject go, string type) { return Need(ComponentOrNull(go, type), go.name, type); }
+		static Component ComponentOrNull(GameObject go, string type) { return go.GetComponents(typeof(Component)).FirstOrDefault(c => c.GetType().Name == type); }
 
 		void Mouse(float x, float y, int button)
 		{
@@ -198,8 +196,9 @@ namespace Example
 		void Set(string[] a)
 		{
 			int n = 1;
-			while (n < a.Length - 3 && !HasComponent(string.Join(" ", a.Take(n)), a[n])) n++;
-			SetMember(Component(Find(string.Join(" ", a.Take(n))), a[n]), a[n + 1], string.Join(" ", a.Skip(n + 2)));
+			Component target;
+			while ((target = Named(string.Join(" ", a.Take(n)), a[n])) == null && n < a.Length - 3) n++;
+			SetMember(target ?? Component(Find(string.Join(" ", a.Take(n))), a[n]), a[n + 1], string.Join(" ", a.Skip(n + 2)));
 		}
 
 		/// <summary>The inspector: a field or property set from text.</summary>
@@ -233,9 +232,10 @@ namespace Example
 		void Show(string[] a)
 		{
 			string name = string.Join(" ", a.Take(a.Length - 2)), type = a[Math.Max(a.Length - 2, 0)], field = a[a.Length - 1];
-			if (a.Length >= 3 && HasComponent(name, type))
+			Component shown = a.Length >= 3 ? Named(name, type) : null;
+			if (shown != null)
 			{
-				output.WriteLine(name + "." + type + "." + field + " = " + Format(Member(Component(Find(name), type), field)));
+				output.WriteLine(name + "." + type + "." + field + " = " + Format(Member(shown, field)));
 				return;
 			}
 			GameObject go = Find(string.Join(" ", a));
@@ -248,9 +248,10 @@ namespace Example
 			}
 		}
 
-		bool HasComponent(string name, string type)
+		/// <summary>The component of that type on the object of that name, or null if there is none.</summary>
+		Component Named(string name, string type)
 		{
-			try { return Find(name).GetComponents(typeof(Component)).Any(c => c.GetType().Name == type); } catch (HostError) { return false; }
+			try { return ComponentOrNull(Find(name), type); } catch (HostError) { return null; }
 		}
 
 		static object Member(object target, string name)
