@@ -204,11 +204,9 @@ namespace Example
 		/// <summary>The inspector: a field or property set from text.</summary>
 		void SetMember(object target, string member, string text)
 		{
-			Type t = target.GetType();
-			const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-			FieldInfo f = t.GetField(member, all);
-			PropertyInfo p = f == null ? t.GetProperty(member, all) : null;
-			if (f == null && p == null) throw new HostError(t.Name + " has no field " + member);
+			MemberInfo m = MemberOf(target, member);
+			var f = m as FieldInfo;
+			var p = m as PropertyInfo;
 			object value = Parse(f != null ? f.FieldType : p.PropertyType, text);
 			if (f != null) f.SetValue(target, value); else p.SetValue(target, value);
 		}
@@ -256,12 +254,17 @@ namespace Example
 
 		static object Member(object target, string name)
 		{
+			MemberInfo m = MemberOf(target, name);
+			return m is FieldInfo ? ((FieldInfo)m).GetValue(target) : ((PropertyInfo)m).GetValue(target);
+		}
+
+		/// <summary>The field of that name, public or not, else the property.</summary>
+		static MemberInfo MemberOf(object target, string name)
+		{
 			const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-			FieldInfo f = target.GetType().GetField(name, all);
-			if (f != null) return f.GetValue(target);
-			PropertyInfo p = target.GetType().GetProperty(name, all);
-			if (p != null) return p.GetValue(target);
-			throw new HostError(target.GetType().Name + " has no field " + name);
+			MemberInfo m = (MemberInfo)target.GetType().GetField(name, all) ?? target.GetType().GetProperty(name, all);
+			if (m == null) throw new HostError(target.GetType().Name + " has no field " + name);
+			return m;
 		}
 
 		static string Format(object v)

@@ -14,7 +14,7 @@ namespace Example
 			var go = new GameObject(name);
 			if (parent != null)
 			{
-				go.transform.SetParent(parent.transform, false);
+				go.transform.SetParent(parent.transform);
 				go.layer = parent.layer;
 			}
 			go.transform.localPosition = new Vector3(x, y, z);

@@ -320,7 +320,7 @@ namespace UnityEngine
 			go.transform.localPosition = src.transform.localPosition;
 			go.transform.localRotation = src.transform.localRotation;
 			go.transform.localScale = src.transform.localScale;
-			if (parent != null) go.transform.SetParent(parent, false);
+			if (parent != null) go.transform.SetParent(parent);
 			foreach (Component c in src.components)
 				if (!(c is Transform))
 				{

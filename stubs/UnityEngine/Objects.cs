@@ -186,10 +186,10 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return parentT; }
-			set { Vector3 p = position; SetParent(value, false); position = p; }
+			set { Vector3 p = position; SetParent(value); position = p; }
 		}
 		/// <summary>Host entry point: reparents keeping the local values.</summary>
-		public void SetParent(Transform value, bool keepWorld)
+		public void SetParent(Transform value)
 		{
 			if (parentT != null) parentT.children.Remove(this);
 			parentT = value;
