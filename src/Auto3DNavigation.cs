@@ -62,6 +62,8 @@ public class Auto3DNavigation : MonoBehaviour
 		doorBeweegPercentage = 0.25f;
 		oneDirectionAtTime = true;
 		targetDistance = 30f;
+		xRem = 1f;
+		yRem = 1f;
 	}
 
 	public void Start()

@@ -109,12 +109,13 @@ public IEnumerator getImages(){
 
 public void checkForInetConnection(){
 	
+	// tempLabel is for debugging only, so a scene may leave it unassigned.
 	if(Application.internetReachability == NetworkReachability.NotReachable){
 		internetConnection = false;
-		((UILabel)tempLabel.GetComponent(typeof(UILabel))).text = "NOT reachable";
+		if(tempLabel != null) ((UILabel)tempLabel.GetComponent(typeof(UILabel))).text = "NOT reachable";
 		}else{
 			internetConnection = true;
-			((UILabel)tempLabel.GetComponent(typeof(UILabel))).text = "reachable";
+			if(tempLabel != null) ((UILabel)tempLabel.GetComponent(typeof(UILabel))).text = "reachable";
 		}
 }	
 

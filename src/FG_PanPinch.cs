@@ -23,12 +23,20 @@ public class FG_PanPinch : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Pinch delta is added straight to scale, so a long inward pinch can drive the scale to zero
-	/// or negative.
+	/// The event is static, so the handler is taken off when this component goes with its scene.
+	/// </summary>
+	public void OnDestroy()
+	{
+		FingerGestures.OnPinchMove -= FingerGestures_OnPinchMove;
+	}
+
+	/// <summary>
+	/// Pinch delta is added straight to scale; the floor of 0.1 keeps a long inward pinch from
+	/// shrinking the target to zero or turning it inside out.
 	/// </summary>
 	public void FingerGestures_OnPinchMove(Vector2 fingerPos1, Vector2 fingerPos2, float delta)
 	{
-		target.transform.localScale += delta * pinchScaleFactor * Vector3.one;
+		target.transform.localScale = Vector3.Max(target.transform.localScale + delta * pinchScaleFactor * Vector3.one, 0.1f * Vector3.one);
 	}
 
 	public void Main()

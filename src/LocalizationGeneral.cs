@@ -624,6 +624,8 @@ public partial class LocalizationGeneral : MonoBehaviour
 		////////////verschillend van taal/
 		for(int j = 0; j < inputNameGameObjFileMulti.Count;j++)
 		{
+			// The stored names are lowered, so the input is lowered too.
+			inputNameGameObjFileMulti[j] = inputNameGameObjFileMulti[j].ToLower();
 			for(int i = 0; i < linesGameObjOriginalWordsLeft.Length;i++)
 			{
 				if(inputNameGameObjFileMulti[j] == linesGameObjOriginalWordsLeft[i])
@@ -688,10 +690,13 @@ public partial class LocalizationGeneral : MonoBehaviour
 				}
 			}
 			
-			// Here a miss adds nothing, so the outputs lose alignment with the inputs after the
-			// first untranslated string.
+			// As in TranslationGameObjFileMulti, a placeholder keeps the output index-aligned with
+			// the input.
 			if(outputNameGuiFileMulti.Count < j+1)
-			Debug.LogWarning("geen vertaling gevonden");
+			{
+				outputNameGuiFileMulti.Add("NO TRANSLATION FOUND");
+				Debug.LogWarning("geen vertaling gevonden");
+			}
 		}
 		
 		inputNameGuiFileMulti = new List<string>();

@@ -239,6 +239,13 @@ public class Manual3DNaviation : MonoBehaviour {
 	}
 	}
 	
+	// Without smoothMotion nothing decays the pan offsets, so a pan moves the target only in the
+	// frames of the drag.
+	if(!smoothMotion){
+	moveX = 0;
+	moveY = 0;
+	}
+	
 }
 
 	

@@ -275,7 +275,8 @@ public class SelectionOfObjects : MonoBehaviour
 		
 		hitObject = null;
 					
-		((UILabel)selectObjectDisplayLabel.GetComponent(typeof(UILabel))).text = colorNguiSelectedText + selected + "[-] ";
+		if( selectObjectDisplayLabel != null)
+			((UILabel)selectObjectDisplayLabel.GetComponent(typeof(UILabel))).text = colorNguiSelectedText + selected + "[-] ";
 		
 		nameHitObject = string.Empty;
 		((UICheckbox)hideUnhideButton.GetComponent(typeof(UICheckbox))).isChecked = false;

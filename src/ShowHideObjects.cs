@@ -240,12 +240,12 @@ var boolean = true;
 	
 public void hideUnhideSelected () {
 	var boolean = true;
-	if(SelectionOfObjectsScript.hitObject != null && SelectionOfObjectsScript != null){
+	// A new fade cannot start while one is running, so a second click during a fade is ignored and
+	// the running fade keeps its object.
+	if(SelectionOfObjectsScript.hitObject != null && SelectionOfObjectsScript != null && !fadingOut && !fadingIn){
 		
 		hitObject = SelectionOfObjectsScript.hitObject;
-				// A new fade cannot start while one is running, so a second click during a fade is
-				// ignored.
-				if(hitObject.renderer != null && !fadingOut && !fadingIn){
+				if(hitObject.renderer != null){
 					if(hitObject.renderer.enabled == boolean) {
 						if(fadeInOut) StartCoroutine(fadeOut());
 						else hideSelected();
@@ -282,16 +282,17 @@ public void unhideSelected() {
 public void hideAllButSelected () {
 	if(SelectionOfObjectsScript.hitObject != null && SelectionOfObjectsScript != null){
 		
-		hitObject = SelectionOfObjectsScript.hitObject;
+		// A local, so a fade that is running keeps its hitObject.
+		Transform selected = SelectionOfObjectsScript.hitObject;
 		hideAll();
 		// Only the renderer is turned back on, so the kept object's collider stays disabled.
-		hitObject.renderer.enabled = true;
-		hitObject = null;
+		selected.renderer.enabled = true;
 	}
 }
 // http://answers.unity3d.com/questions/10180/fade-out-scene-before-load-level.html
 public IEnumerator fadeIn() {
 	// The shader is swapped so the alpha change can be seen; prevShader is restored at the end.
+	prevShader = hitObject.renderer.material.shader;
 	hitObject.renderer.material.shader = Shader.Find("Transparent/Diffuse");
 	color = hitObject.renderer.material.color;
 	// The object is made visible first so the fade from alpha 0 to 1 can be seen.
@@ -314,8 +315,7 @@ public IEnumerator fadeOut() {
 	fadingOut = true;
 	
 	
-	// Stores the shader that fadeIn later restores, so a fade in before any fade out has none
-	// saved.
+	// Stores the object's shader, which is put back once it is hidden.
 	prevShader = hitObject.renderer.material.shader;
 	hitObject.renderer.material.shader = Shader.Find("Transparent/Diffuse");
 	color = hitObject.renderer.material.color;
@@ -335,6 +335,7 @@ public IEnumerator fadeOut() {
 	Color colorObj = hitObject.renderer.material.color;
 	colorObj.a = a;
 	hitObject.renderer.material.color = colorObj;		
+	hitObject.renderer.material.shader = prevShader;
 	//(if i = 0 doesnt approx to 0 get back alpha of mat
 		
 		
@@ -359,8 +360,9 @@ public void addObjs () {
 	
 for(var i = 0; i<totParentNr; i++){
 	children = parentObjs[i].GetComponentsInChildren<Transform>();
-	// Unlike addObjects in LeftRightFunctionality, this also adds each parent itself.
-	for(var j = 0; j<children.Length; j++) allObjs.Add(children[j]);
+	// Unlike addObjects in LeftRightFunctionality, this also adds each parent itself; as in
+	// generalHub, only objects with a renderer are listed.
+	for(var j = 0; j<children.Length; j++) if(children[j].renderer != null) allObjs.Add(children[j]);
 	}
 }
 

@@ -289,9 +289,8 @@ public class generalHub : MonoBehaviour
 		// ===
 		if (mobile)
 		{
-			// GetTouch(0) is read before touchCount is checked, so a frame with no touch reaches
-			// it too.
-			Touch touch = Input.GetTouch(0);
+			// GetTouch(0) throws when no finger touches, so it is only read while one does.
+			Touch touch = Input.touchCount > 0 ? Input.GetTouch(0) : new Touch();
 			
 			// === Single finger screen touch, end...
 			if(Input.touchCount == 1  && touch.phase == TouchPhase.Ended)

@@ -53,9 +53,8 @@ public class imageSpriteAspectFix : MonoBehaviour {
 			
 			float scaleFactor;
 			
-			// Width is fitted first and height second; the height pass starts again from the
-			// original size, so when both sides overflow the height factor alone decides. E.g.
-			// 1000x2000 in a 500x500 panel ends at 250x500.
+			// Width is fitted first and height second; the height pass starts from the width-fitted
+			// size. E.g. 1000x2000 in a 500x500 panel ends at 250x500, 2000x1000 at 500x250.
 			if (imageWidth > panelWidth) {
 				scaleFactor = panelWidth/imageWidth;
 				
@@ -65,6 +64,8 @@ public class imageSpriteAspectFix : MonoBehaviour {
 				spriteScale = imageSprite.transform.localScale;
 				spriteScale.y = imageHeight*scaleFactor;
 				imageSprite.transform.localScale = spriteScale;
+				imageWidth = spriteScale.x;
+				imageHeight = spriteScale.y;
 			}
 			
 			if (imageHeight > panelHeight) {

@@ -61,6 +61,7 @@ public class nGui_DragableContentsYlocation : MonoBehaviour {
 		for (int i = 0; i < inputAllPanels.Count; i = i + 1) {
 			// Labels are only filled when a text exists for that index, so shorter label lists
 			// leave the remaining labels as they are.
+			outputChildBackground = null;
 			foreach (Transform l  in inputAllPanels[i].transform) {
 				curChild = l;
 				if (curChild.name == BackgroundObjName) {
@@ -85,11 +86,13 @@ public class nGui_DragableContentsYlocation : MonoBehaviour {
 			
 			curYpos = curYpos - curHeight - tussenRuimte;
 				
-			// Uses the last child found named BackgroundObjName, which may be from an earlier
-			// panel if this one has none.
+			// Uses this panel's last child named BackgroundObjName; a panel without one has no
+			// background to size.
+			if (outputChildBackground != null) {
 			Vector3 backgroundScale = outputChildBackground.localScale;
 			backgroundScale.y = curHeight;
 			outputChildBackground.localScale = backgroundScale;
+			}
 				
 				
 			}

@@ -157,6 +157,7 @@ public class nGui_PanelEffects : MonoBehaviour {
 		GameObject panel = panelInput;			// THIS BLEND'S PANEL - CALLERS SET panelInput FOR THE NEXT ONE WHILE THIS ONE WAITS OR RUNS
 		// The pop-up closing turns the chosen camera back on; blendIn turns it off.
 		if(cameraOffDuringPopups)	ifCamOffCHooseCam.camera.enabled = true;	// POP-UP OFF - NEXT CAM ON 
+		if(hideMainGuiDuringPopUps)	StopCoroutine("blendOutMainGui");	// A FADE-OUT STILL RUNNING WOULD HIDE THE MAINS AFTER THIS FADE-IN
 		if(hideMainGuiDuringPopUps)	StartCoroutine( blendInMainGui() );	// IF CHECK OF HIDE MAINS ACTIVE - MAINS IN
 		if(noBlndOUT){	NGUITools.SetActive( panelInput, false);	yield break;	}
 		
@@ -214,7 +215,7 @@ public class nGui_PanelEffects : MonoBehaviour {
 		if(panelInput == null)	yield break;	//IF NO PANEL-INPUT WAS ASSIGNED TO SCRIPT
 		GameObject panel = panelInput;			// THIS BLEND'S PANEL - CALLERS SET panelInput FOR THE NEXT ONE WHILE THIS ONE WAITS OR RUNS
 		
-		if( hideMainGuiDuringPopUps)				StartCoroutine( blendOutMainGui() );	// IF CHECK OF HIDE MAINS ACTIVE - MAINS OUT
+		if( hideMainGuiDuringPopUps)				StartCoroutine("blendOutMainGui");	// IF CHECK OF HIDE MAINS ACTIVE - MAINS OUT - BY NAME SO blendOut CAN STOP IT
 		if(cameraOffDuringPopups)				ifCamOffCHooseCam.camera.enabled = false;	// POP-UP ON - CAM OFF 
 		if(noBlndIN){	NGUITools.SetActive( panelInput, true);	yield break;	}
 	
@@ -268,11 +269,9 @@ public class nGui_PanelEffects : MonoBehaviour {
 	
 	public virtual void loadWidgetsOfPanel (){			// LOADS
 		if(panelInput != null){							// ONLY DO WHEN PANEL OBJECT NOT EMPTY 
+			mWidgets = new UIWidget[0];					// THIS PANEL'S WIDGETS ONLY - NO GROWTH PER BLEND
 			foreach (Transform child in panelInput.GetComponentsInChildren(typeof(Transform))){		// - GET WIDGET COMPONENT FROM ALL CHILD OBJECTS
 				if(child.GetComponent(typeof(UIWidget))	!= null){
-					// Widgets are appended on every call and the array is never cleared, so
-					// repeated blends keep growing mWidgets with duplicates; the fades still work
-					// because each entry only has its alpha set.
 					mWidgets = mWidgets.Concat(new UIWidget[]{ (UIWidget)child.GetComponent(typeof(UIWidget)) }).ToArray();		// ADD TO ARRAY 
 				}
 			}
@@ -294,14 +293,15 @@ public class nGui_PanelEffects : MonoBehaviour {
 		if(panelInput == null)							return;		//IF NO PANEL-INPUT WAS ASSIGNED TO SCRIPT
 		// Start position and scale are captured only when the panel name differs from the last
 		// capture, so a blend that begins mid-animation cannot save an in-between scale as the
-		// resting one.
+		// resting one. The touch or mouse position is taken for every blend.
 		if(!object.Equals(panelNameStart, panelInput.gameObject.name)){
 			startUpPosition = panelInput.transform.localPosition;	// SAVE STARTUP POSITION
 			startUpScale = panelInput.transform.localScale;			// SAVE STARTUP SCALE
+		}
 			
-			// Only touch 0 is read on mobile; with no active touch GetTouch(0) throws, so blendIn
-			// must be triggered from a touch there.
-			if(generalHubScript.mobile){	touchPosition = (Vector3) Input.GetTouch(0).position;}	// SAVE TOUCH-INPUT POSITION 
+			// Only touch 0 is read on mobile; GetTouch(0) throws with no active touch, so a blend that
+			// waited for another takes the last touch, which mobile input keeps as mousePosition.
+			if(generalHubScript.mobile){	touchPosition = Input.touchCount > 0 ? (Vector3) Input.GetTouch(0).position : Input.mousePosition;}	// SAVE TOUCH-INPUT POSITION 
 			if(generalHubScript.desktop){	touchPosition = Input.mousePosition;}	// OR MOUSE-INPUT POSITION
 		
 			if(positionScalePanelCenter){						// - CENTER SHIFT BEFORE USED
@@ -311,7 +311,6 @@ public class nGui_PanelEffects : MonoBehaviour {
 				touchPosition.y = (touchPosition.y - (Screen.height*0.5f));			// TOUCH-INPUT POS=y - CENTER VALUE
 			}
 			panelNameStart = panelInput.gameObject.name;				// SAVE PANEL NAME FOR NEXT CHECK
-		}
 	}
 	
 	

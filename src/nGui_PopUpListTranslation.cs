@@ -29,8 +29,8 @@ public class nGUi_PopUpListTranslation : MonoBehaviour
 			}
 			i++;
 		}
-		// A list with zero or one entry is translated but never pushed to the label or the popup.
-		if (listInput.Count > 1)
+		// An empty list has nothing to push to the label or the popup.
+		if (listInput.Count > 0)
 		{
 			// Waits one frame before writing to the label and the popup list.
 			yield return null;

@@ -142,6 +142,8 @@ public virtual IEnumerator addImageObjs()
 	if(newRunI)
 	{
 	newRunI=false;
+	// Images given by hand in the inspector stay; only a list from the translation is built anew.
+	if(getImagesNameFromTranslationScript)
 	images.Clear();
 	// Wait two frames before setting the texture, so that the image is clipped to the panel's
 	// position and clipping.
@@ -355,6 +357,9 @@ rechtsCompNaam=LocalizationGeneralScript.rechtsCompNaam;
 	}
 
 
+	// Texts entered by hand in the inspector are kept when they do not come from the translation.
+	if(getTextsFromTranslationScript)
+	{
 	titel=new string[0];
 	text=new string[0];
 	custom=new string[0];
@@ -362,6 +367,7 @@ rechtsCompNaam=LocalizationGeneralScript.rechtsCompNaam;
 	titel=LocalizationGeneralScript.outputSubtitles;
 	text=LocalizationGeneralScript.outputSubtitleTexts;
 	custom=LocalizationGeneralScript.outputCustom;
+	}
 		// A placeholder title and an empty text stand in when no text, title or window title was
 		// found.
 		if(text.Length<1 && titel.Length<1 && windowTitel==string.Empty)

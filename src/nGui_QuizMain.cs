@@ -363,7 +363,9 @@ public class nGui_QuizMain : MonoBehaviour
                 {
                     if (i == onlyQuizThisParentNr[j])
                     {
+                        // A match ends the search, so a later listed number cannot undo it.
                         AddCurrentParent = true;
+                        break;
                     }
                     else
                     {
@@ -505,8 +507,9 @@ public class nGui_QuizMain : MonoBehaviour
 			//GET RANDOM ANTWOORDEN END OBJECTS:
 			randomButtons();
 
-			//RETRY RANDOMS ANTWOORDEN END OBJECTS IF CONFLICT:
-            while (antwoord1 == antwoord2 || 
+			//RETRY RANDOMS ANTWOORDEN END OBJECTS IF CONFLICT (ONLY POSSIBLE WITH 4 DIFFERENT NAMES):
+            bool fourNames = new HashSet<string>(objectListStrings.FindAll(n => n != string.Empty)).Count >= 4;
+            while (fourNames && (antwoord1 == antwoord2 || 
                 antwoord1 == antwoord3 || 
                 antwoord1 == antwoord4 || 
                 antwoord2 == antwoord3 || 
@@ -515,7 +518,7 @@ public class nGui_QuizMain : MonoBehaviour
                 antwoord1 == string.Empty || 
                 antwoord2 == string.Empty || 
                 antwoord3 == string.Empty || 
-                antwoord4 == string.Empty)
+                antwoord4 == string.Empty))
                 randomButtons();
 
             //NGUI BUTTON TEXTEN:

@@ -246,6 +246,7 @@ public class nGui_Search : MonoBehaviour
         }
         // This flag is set once, outside the parent loop, so only the very first Transform is
         // skipped. Children of later always-visible parents include the parent object itself.
+        // As in generalHub, only objects with a renderer are listed.
         flag2 = true;
         if ((int)this.objsAlwaysVisibleParents.Length > 0)
         {
@@ -257,7 +258,7 @@ public class nGui_Search : MonoBehaviour
                 int length1 = (int)componentArray.Length;
                 while (num4 < length1)
                 {
-                    if (!flag2)
+                    if (!flag2 && componentArray[num4].renderer != null)
                     {
                         this.objectsAlwaysVisible.Add(componentArray[num4].gameObject);
                     }
@@ -328,7 +329,7 @@ public class nGui_Search : MonoBehaviour
             }
         }
         // This re-enables always-visible objects after hiding, in case they sit under one of the
-        // hidden parents. Each of them needs a renderer and a collider.
+        // hidden parents. Each of them has a renderer and needs a collider.
         for (int l = 0; l < this.objectsAlwaysVisible.Count; l++)
         {
             if (!this.objectsAlwaysVisible[l].renderer.enabled)
@@ -341,10 +342,10 @@ public class nGui_Search : MonoBehaviour
             }
         }
         // The clicked button carries a display name from allObjectsList. The stored original names
-        // are normalized here the same way (lowercase, left/right stripped) so both sides of a
-        // pair match it. Underscores are not replaced here, so a name containing one never matches
-        // its button.
+        // are normalized here the same way (lowercase, left/right stripped, underscores to spaces)
+        // so both sides of a pair match it. A name that matches nothing leaves searchOBJ empty.
         this.nameClickedButton = this.nameClickedButton.ToLower();
+        this.searchOBJ = null;
         for (int m = 0; m < this.allCompleteObjectsListOriginalName.Count; m++)
         {
             // This overwrites allCompleteObjectsListOriginalName in place, so repeated clicks
@@ -355,6 +356,7 @@ public class nGui_Search : MonoBehaviour
             {
                 this.allCompleteObjectsListOriginalName[m] = this.allCompleteObjectsListOriginalName[m].Replace(this.linksZoekNaam, string.Empty);
                 this.allCompleteObjectsListOriginalName[m] = this.allCompleteObjectsListOriginalName[m].Replace(this.rechtsZoekNaam, string.Empty);
+                this.allCompleteObjectsListOriginalName[m] = this.allCompleteObjectsListOriginalName[m].Replace("_", " ");
             }
             // Several objects can match one name, such as a left and a right part. All of them are
             // shown and queued for blinking, and searchOBJ keeps the last match.
@@ -393,9 +395,9 @@ public class nGui_Search : MonoBehaviour
         this.grootsteSearchResultString = "x";
         for (int i = 0; i < this.allObjectsList.Count; i++)
         {
-            // The search is a plain substring match on the already-normalized list, which is why
-            // the query is lowercased first. An empty query matches every entry.
-            if (this.allObjectsList[i].Contains(this.searchString))
+            // The search is a plain substring match that ignores case; the list is only lowered
+            // when linksRechts normalized it. An empty query matches every entry.
+            if (this.allObjectsList[i].ToLower().Contains(this.searchString))
             {
                 this.foundSearchStrings = (string[])RuntimeServices.AddArrays(typeof(string), this.foundSearchStrings, new string[] { this.allObjectsList[i] });
                 if (this.allObjectsList[i].Length > this.grootsteSearchResultString.Length)
@@ -621,11 +623,10 @@ public class nGui_Search : MonoBehaviour
     
         
 
-            if (this.FG_AutoLocateObjectScript != null)
+            if (this.FG_AutoLocateObjectScript != null && this.searchOBJ != null)
             {
                 // The flag is reset, and the code waits one frame before zooming, so the GUI click
-                // is not taken as a scene touch. searchOBJ must be set by a match, otherwise this
-                // fails.
+                // is not taken as a scene touch. With no match there is nothing to zoom to.
                 this.generalHubScript.touchClickIsOnGui = false;
                 yield return null;
                 this.FG_AutoLocateObjectScript.locateZoomTarget = this.searchOBJ.transform;

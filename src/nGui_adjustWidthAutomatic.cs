@@ -18,7 +18,10 @@ public class nGUi_adjustWidthAutomatic : MonoBehaviour {
 		float SizeInputY = Screen.height;
 	
 		if(Screen.width < WidthAfterWhichScalesDown){
-		((UIRoot)(this.GetComponent( typeof(UIRoot) ))).manualHeight = Mathf.RoundToInt( targetHeight * (SizeInputY / (Screen.width - (WidthAfterWhichScalesDown - targetHeight))) );
+		// The divisor reaches zero at WidthAfterWhichScalesDown - targetHeight pixels, so it is kept
+		// at a third of targetHeight or more: as in nGui_adjustWidthInputPanelsAutomatic, the
+		// interface scales down to 0.33 at most.
+		((UIRoot)(this.GetComponent( typeof(UIRoot) ))).manualHeight = Mathf.RoundToInt( targetHeight * (SizeInputY / Mathf.Max(Screen.width - (WidthAfterWhichScalesDown - targetHeight), targetHeight * 0.33f)) );
 		}else{
 			((UIRoot)(this.GetComponent( typeof(UIRoot) ))).manualHeight = (int) startUpManualHeight;
 		}

@@ -4,11 +4,11 @@ using UnityEngine;
 [Serializable]
 public class rotatingLoadingIcon : MonoBehaviour {
     public void Update() {
-        // Writes the raw quaternion z component rather than an Euler angle, so the result is not a
-        // steady rotation rate.
-        float newZ = transform.rotation.z + 10 * Time.deltaTime;
+        // Turns 10 degrees a second about z; the angle is added as a rotation, not to the raw
+        // quaternion component.
+        float newZ = 10 * Time.deltaTime;
         Quaternion newRot = transform.rotation;
-        newRot.z = newZ;
+        newRot = newRot * Quaternion.Euler(0, 0, newZ);
         transform.rotation = newRot;
     }
 }

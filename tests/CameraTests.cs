@@ -98,6 +98,12 @@ namespace Tests
 			Assert.Equal(Vector3.zero, target.position);
 			Assert.Equal(0f, F(nav, "rotateTargetX"));
 			Assert.Equal(10f, F(nav, "targetDistance"));
+			// Without smoothing a pan lasts as long as the drag.
+			s.Run("set NavCamera Manual3DNaviation smoothMotion false", "drag 0 10 0");
+			Vector3 panned = target.position;
+			s.Run("frames 30");
+			Assert.True(panned.x < -1);
+			Assert.Equal(panned, target.position);
 		}
 
 		[Theory]
@@ -160,6 +166,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AutoNavigationWithoutTheAxisLockMovesOnBothAxes()
+		{
+			var s = Auto();
+			var auto = s.Get<Auto3DNavigation>("NavCamera");
+			s.Run("set NavCamera Auto3DNavigation oneDirectionAtTime false", "swipe 100 -50");
+			Assert.Equal(100f / 1280 * 4000 / 60, F(auto, "targetX"), 3);
+			Assert.Equal(50f / 1280 * 4000 / 60 * 0.2f, F(auto, "targetY"), 3);
+		}
+
+		[Fact]
 		public void AutoNavigationTiltsInTheBandsAndKeepsItsLimits()
 		{
 			var s = Auto();
@@ -188,10 +204,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PanPinchScalesItsTarget()
+		public void PanPinchScalesItsTargetDownToATenthAndLeavesItWithItsScene()
 		{
 			var s = new Session("navigation", "Android");
+			Transform model = s.Host.Find("Model").transform;
 			s.Run("frames 2", "pinch 100");
+			Assert.Equal(new Vector3(3, 3, 3), model.localScale);
+			s.Run("pinch -180");
+			Assert.Equal(new Vector3(0.1f, 0.1f, 0.1f), model.localScale);
+			s.Run("load navigation", "frames 2", "pinch 100");
+			Assert.Equal(new Vector3(0.1f, 0.1f, 0.1f), model.localScale);
 			Assert.Equal(new Vector3(3, 3, 3), s.Host.Find("Model").transform.localScale);
 		}
 	}

@@ -42,9 +42,21 @@ namespace Tests
 			Assert.Equal(5f, Y(s, "contentsPanel0"));
 		}
 
+		[Fact]
+		public void PanelWithoutBackgroundLeavesTheOthersTheirOwn()
+		{
+			var s = new Session("mainScene");
+			s.Run("frames 2");
+			s.Host.Find("contentsPanel0/Background").name = "Backdrop";
+			Assert.DoesNotContain("Error", s.Run("send Hub PlaceButtonsCorrectlyPlusBackgroundsY"));
+			Assert.Equal(40f, s.Host.Find("contentsPanel0/Backdrop").transform.localScale.y);
+			Assert.Equal(new[] { 67f, 72f }, new[] { 1, 2 }.Select(i => s.Host.Find("contentsPanel" + i + "/Background").transform.localScale.y));
+		}
+
 		[Theory]
 		[InlineData("800x600", 1800)]
 		[InlineData("1200x900", 768)]
+		[InlineData("600x800", 2424)] // at most a third of the size, never a division by zero
 		public void RootHeightFollowsNarrowScreens(string screen, int height)
 		{
 			var s = new Session("mainScene", screen: screen);

@@ -41,7 +41,7 @@ namespace Tests
 				"set Hub LocalizationGeneral ReverseInputNameGuiFileLos Good Answers:", "send Hub guiScriptStringReverseTranslation",
 				"set Hub LocalizationGeneral inputNameGameObjFileLos Femur", "send Hub TranslationGameObjFile",
 				"set Hub LocalizationGeneral inputNameGuiFileMulti All,Muscles", "send Hub guiScriptStringTranslationsMulti",
-				"set Hub LocalizationGeneral inputNameGameObjFileMulti skull,tibia", "send Hub TranslationGameObjFileMulti",
+				"set Hub LocalizationGeneral inputNameGameObjFileMulti Skull,tibia", "send Hub TranslationGameObjFileMulti",
 				"set Hub LocalizationGeneral InputNameForMainTexts os femoris", "send Hub grabTextBasedOnObjName");
 			Assert.DoesNotContain("geen vertaling", run);
 			Assert.Equal("selected", l.outputNameGuiFileLos);
@@ -58,8 +58,8 @@ namespace Tests
 			Assert.Equal(new[] { "related: knee joint" }, l.outputCustom);
 		}
 
-		// Job 2, misses: each lookup logs and gives an empty output; the object-name Multi form keeps
-		// a placeholder in the miss's place, the GUI Multi form drops it.
+		// Job 2, misses: each lookup logs and gives an empty output; the Multi forms keep a
+		// placeholder in the miss's place, so a later hit neither shifts nor logs.
 		[Fact]
 		public void MissesLogAndGiveEmptyOutput()
 		{
@@ -75,8 +75,9 @@ namespace Tests
 			Assert.Equal("", l.outputNameGameObjFileLos);
 			Assert.Contains("nothing\n", Miss("set Hub LocalizationGeneral inputNameGameObjFileMulti nothing,femur", "send Hub TranslationGameObjFileMulti"));
 			Assert.Equal(new[] { "NO TRANSLATION FOUND", "os femoris" }, l.outputNameGameObjFileMulti);
-			Miss("set Hub LocalizationGeneral inputNameGuiFileMulti nothing,all", "send Hub guiScriptStringTranslationsMulti");
-			Assert.Equal(new[] { "all" }, l.outputNameGuiFileMulti);
+			string gui = Miss("set Hub LocalizationGeneral inputNameGuiFileMulti nothing,all", "send Hub guiScriptStringTranslationsMulti");
+			Assert.Single(gui.Split("geen vertaling").Skip(1));
+			Assert.Equal(new[] { "NO TRANSLATION FOUND", "all" }, l.outputNameGuiFileMulti);
 			Assert.DoesNotContain("Error", s.Run("set Hub LocalizationGeneral InputNameForMainTexts nothing", "send Hub grabTextBasedOnObjName"));
 		}
 

@@ -179,6 +179,40 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FadesKeepTheirPartAndItsShader()
+		{
+			Open();
+			GameObject femur = parts["Femur_left"], tibia = parts["Tibia_left"];
+			var show = s.Get<ShowHideObjects>("Hub");
+			// Another part picked during a fade: the fade ends on its own part, the click is ignored.
+			NoErrors(s.Run("mouse 645 251", "wait 0.1", "click hideButton", "frames 10", "mouse 512 295", "wait 0.05", "click hideButton", "wait 1"));
+			Assert.False(femur.renderer.enabled);
+			Assert.Equal(1f, femur.renderer.material.color.a);
+			Assert.Equal("Diffuse", femur.renderer.material.shader.name);
+			Assert.True(tibia.renderer.enabled);
+			// Hidden at once, then faded in: the part gets its own shader back.
+			s.Run("set Hub ShowHideObjects fadeInOut false", "click hideButton", "set Hub ShowHideObjects fadeInOut true", "click hideButton", "wait 1");
+			Assert.True(tibia.renderer.enabled);
+			Assert.Equal("Diffuse", tibia.renderer.material.shader.name);
+			// Hide all but the picked part during a fade: the fade ends and the next click works.
+			NoErrors(s.Run("click hideButton", "frames 5", "send Hub hideAllButSelected", "wait 1"));
+			Assert.False(show.fadingOut);
+			Assert.False(femur.renderer.enabled);
+			s.Run("click hideButton", "wait 1");
+			Assert.True(tibia.renderer.enabled);
+		}
+
+		[Fact]
+		public void DoubleClickClearsWithoutASelectionLabel()
+		{
+			Open(load: "load mainScene Hub.SelectionOfObjects.selectObjectDisplayLabel=null");
+			var sel = s.Get<SelectionOfObjects>("Hub");
+			NoErrors(s.Run("mouse 645 251", "wait 0.2", "mouse 100 700", "wait 0.2", "mouse 100 700", "frames 1"));
+			Assert.Equal("", sel.nameHitObject);
+			Assert.False(s.Host.Find("hideButton").activeSelf);
+		}
+
+		[Fact]
 		public void ShowHideCallsSwitchPartsByLevelParentAndSelection()
 		{
 			Open();
@@ -210,6 +244,20 @@ namespace Tests
 			Assert.True(femur.renderer.enabled);
 			Assert.False(femur.collider.enabled);
 			Assert.All(parts.Values.Where(g => g != femur), g => Assert.False(g.renderer.enabled || g.collider.enabled));
+		}
+
+		[Fact]
+		public void PartsGatheredFromTheirParentsHideAndShowAll()
+		{
+			s = new Session("mainScene");
+			s.Run("load mainScene Hub.ShowHideObjects.getChildrenFromGeneralHub=false");
+			s.Get<ShowHideObjects>("Hub").parentObjs = new[] { s.Host.Find("skeleton"), s.Host.Find("muscles") };
+			foreach (var p in ModelParts.Parts) parts[p.Name] = s.Host.Find(p.Name);
+			s.Run("wait 1");
+			NoErrors(s.Run("send Hub hideAll"));
+			AssertShown(p => false, "hideAll");
+			NoErrors(s.Run("send Hub unhideAll"));
+			AssertShown(p => true, "unhideAll");
 		}
 
 		// A load with a wrong change prints its error and leaves the scene it found awake.

@@ -31,7 +31,9 @@ namespace Tests
 			s.Run("frames 5");
 			Assert.Equal("45.0", s.Get<UILabel>("percentageLabel").text);
 			Assert.Equal(0.45f, s.Get<UISlider>("progressBar").sliderValue, 3);
-			Assert.NotEqual(before.z, s.Host.Find("loadingIcon").transform.rotation.z);
+			Quaternion turned = s.Host.Find("loadingIcon").transform.rotation, expected = before * Quaternion.Euler(0, 0, 10f * 5 / 60);
+			Assert.Equal(expected.z, turned.z, 5); // 10 degrees a second
+			Assert.Equal(expected.w, turned.w, 5);
 			s.Run("frames 3");
 			Assert.Equal("mainScene", Host.LoadedScene);
 		}

@@ -182,17 +182,25 @@ namespace UnityEngine
 			if (go == null)
 			{
 				var c = (Component)obj;
+				SendOnDestroy(c);
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 				return;
 			}
 			foreach (Transform child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
+			foreach (Component c in go.components.ToArray()) SendOnDestroy(c);
 			go.destroyed = true;
 			foreach (Component c in go.components) c.destroyed = true;
 			if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 			objects.Remove(go);
 			kept.Remove(go);
 			coroutines.RemoveAll(r => r.owner.gameObject == go);
+		}
+
+		/// <summary>OnDestroy goes to a behaviour that was awakened and is not gone yet.</summary>
+		static void SendOnDestroy(Component c)
+		{
+			if (c is MonoBehaviour && ((Behaviour)c).awoken && !c.destroyed) Call((MonoBehaviour)c, "OnDestroy", null);
 		}
 
 		/// <summary>Unity's loader leaves no serialized string, array or List null.</summary>

@@ -156,6 +156,7 @@ namespace UnityEngine
 		internal IEnumerator routine;
 		internal MonoBehaviour owner;
 		internal object waitingOn;
+		internal string methodName;
 		internal bool done;
 		internal int doneFrame, yieldFrame;
 		internal float resumeTime;
@@ -169,8 +170,18 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName)
 		{
 			object result = Engine.Invoke(this, methodName, null, false);
-			if (result is Coroutine) return (Coroutine)result;
+			if (result is Coroutine) { ((Coroutine)result).methodName = methodName; return (Coroutine)result; }
 			return new Coroutine { owner = this, done = true, doneFrame = Time.frameCount + 1 };
+		}
+		/// <summary>Ends the coroutines this behaviour started by that method's name.</summary>
+		public void StopCoroutine(string methodName)
+		{
+			foreach (Coroutine c in Engine.coroutines.Where(c => c.owner == this && c.methodName == methodName).ToArray())
+			{
+				c.done = true;
+				c.doneFrame = Time.frameCount;
+				Engine.coroutines.Remove(c);
+			}
 		}
 		public static void print(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
 	}
