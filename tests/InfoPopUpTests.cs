@@ -137,6 +137,29 @@ namespace Tests
 			Assert.False(s.Get<UICheckbox>("1").isChecked);
 		}
 
+		[Fact]
+		public void TextsGivenByHandAreKept()
+		{
+			var s = Picked();
+			s.Run("set InformationPopUp nGui_PopUpTextImage01 getTextsFromTranslationScript false");
+			Assert.DoesNotContain("Error", Open(s) + s.Run("click textButton", "frames 3"));
+			Assert.Equal("windowTitel", s.Get<UILabel>("windowTitelLabel").text);
+			Assert.Equal(PopUp(s).text[1], s.Get<UILabel>("titel02/text").text);
+			Assert.Equal("custom link oid", s.Get<UILabel>("customBlock/buttonLabel").text);
+		}
+
+		[Fact]
+		public void MediaTabShowsImagesGivenByHandAWideOneFittedOnBothSides()
+		{
+			var s = Picked();
+			s.Run("set InformationPopUp nGui_PopUpTextImage01 getImagesNameFromTranslationScript false");
+			PopUp(s).images = new List<Texture2D> { new Texture2D(1600, 500) { name = "wide" }, new Texture2D(100, 100) { name = "small" } };
+			Assert.DoesNotContain("Error", Open(s));
+			Assert.Equal("wide", Texture(s));
+			Assert.Equal(new Vector3(600, 187.5f, 1), Size(s)); // the height pass starts from the width-fitted size
+			Assert.True(Exists(s, "1") && Exists(s, "2"));
+		}
+
 		[Theory]
 		[InlineData("cranium", "skull01", 240, 300)]          // one image that fits: its own size, no buttons
 		[InlineData("clavicula", "noImageAvailable", 600, 300)] // no image: the last size stays
@@ -203,6 +226,18 @@ namespace Tests
 				// Only a complete download empties the list.
 				Assert.Equal(texture == "femur02", s.Get<DownloadImages>("Hub").downloadURL.Length == 0 && files != null);
 				if (texture == "femur02") Assert.Equal(new Vector3(600, 300, 1), Size(s));
+			}
+		}
+
+		[Fact]
+		public void DownloadRunsWithoutTheDebugLabel()
+		{
+			using (var server = new LocalServer())
+			{
+				var s = new Session("mainScene");
+				string output = s.Run("load mainScene Hub.DownloadImages.tempLabel=null Hub.DownloadImages.downloadURL=" + server.Url + "femur02.png", "frames 10");
+				Assert.DoesNotContain("Error", output);
+				Assert.Equal("femur02", Texture(s));
 			}
 		}
 

@@ -86,6 +86,13 @@ namespace Tests
 			Assert.Equal(Vector3.one, hub.localScale);
 			Assert.Equal(1f, bg.color.a);
 			Assert.True(On(s, "MainGUI") && s.Host.Find("Main Camera").camera.enabled);
+			// Opened again from another point: the blend comes from there.
+			s.Run("mouse 100 100", "click menuButton");
+			while (!On(s, "hubRoot")) s.Run("frames 1");
+			Assert.Equal(new Vector3(100 - 512, 100 - 384, 0), hub.localPosition);
+			// Closed while the main GUI still fades out: it comes back and stays.
+			s.Run("wait 1", "click hubExitButton", "wait 1", "click menuButton", "frames 10", "click hubExitButton", "wait 1.5");
+			Assert.True(On(s, "MainGUI"));
 		}
 
 		[Fact]
@@ -129,17 +136,39 @@ namespace Tests
 			Assert.False(On(s, "searchRoot") || Paused(s));
 		}
 
-		[Fact]
-		public void SearchKeepsTheAlwaysVisiblePartsAndExitReturnsToTheHub()
+		[Theory]
+		[InlineData("muscles", false)]
+		[InlineData("muscles,skeleton", true)] // the second parent's own empty group is listed too, and passed over
+		public void SearchKeepsTheAlwaysVisiblePartsAndExitReturnsToTheHub(string alwaysVisible, bool skull)
 		{
 			var s = new Session("mainScene", "Android");
-			s.Get<nGui_Search>("Search").objsAlwaysVisibleParents = new[] { s.Host.Find("muscles") };
-			s.Run("wait 2", "click menuButton", "wait 1", "click searchButton", "wait 1.2", "type searchInput tibia", "click searchGoButton", "frames 2", "click Offset/tibia", "frames 1");
+			s.Get<nGui_Search>("Search").objsAlwaysVisibleParents = alwaysVisible.Split(',').Select(s.Host.Find).ToArray();
+			Assert.DoesNotContain("Error", s.Run("wait 2", "click menuButton", "wait 1", "click searchButton", "wait 1.2", "type searchInput tibia", "click searchGoButton", "frames 2", "click Offset/tibia", "frames 1"));
 			Assert.True(Shown(s, "tibia(sinister)") && Shown(s, "musculus trapezius") && Shown(s, "musculus soleus(dexter)"));
-			Assert.False(Shown(s, "cranium"));
+			Assert.Equal(skull, Shown(s, "cranium"));
+			Assert.False(s.Get<nGui_Search>("Search").enabled);
 			s.Run("wait 3", "click menuButton", "wait 1", "click searchButton", "wait 1.2", "click searchExitButton", "wait 1.2");
 			Assert.False(On(s, "searchRoot"));
 			Assert.True(On(s, "hubRoot"));
+		}
+
+		[Fact]
+		public void SearchFindsNamesWithUnderscoresOrCapitals()
+		{
+			// A translation with an underscore: the button and the part still match.
+			var s = new Session("mainScene", "Android");
+			var loc = s.Get<LocalizationGeneral>("Hub");
+			loc.linesGameObjTranslatedWordsRight[System.Array.IndexOf(loc.linesGameObjOriginalWordsLeft, "femur")] = "os_femoris";
+			string output = s.Run("wait 2", "click menuButton", "wait 1", "click searchButton", "wait 1.2", "type searchInput femoris", "click searchGoButton", "frames 2", "click Offset/os femoris", "frames 60");
+			Assert.DoesNotContain("Error", output);
+			Assert.True(Shown(s, "os_femoris(sinister)") && Shown(s, "os_femoris(dexter)"));
+			Assert.Equal(new Vector3(-2.4f, -2.4f, 0), s.Get<TBDragOrbit>("Main Camera").idealPosition);
+
+			// Without linksRechts the list keeps the parts' own names, capitals and all.
+			s = new Session("mainScene", "Android");
+			s.Run("load mainScene Search.nGui_Search.linksRechts=false Hub.LocalizationGeneral.renameGameObjsAtStart=false",
+				"wait 1", "click menuButton", "wait 1", "click searchButton", "wait 1.2", "type searchInput femur", "click searchGoButton", "frames 2");
+			Assert.Equal(new[] { "Femur_left", "Femur_right" }, s.Get<nGui_Search>("Search").foundSearchStrings);
 		}
 
 		[Fact]

@@ -175,6 +175,24 @@ namespace Tests
 			}
 			// The first part of the list (cranium in both) is asked or offered too.
 			Assert.Contains(AnswerOf(s, quiz.objectList[0].transform), offered);
+			// Several parents listed: each of them is taken.
+			quiz.onlyQuizThis = true;
+			quiz.onlyQuizThisParentNr = new[] { 0, 1 };
+			s.Run("send QuizMain addObjects");
+			Assert.Equal(Parts(Scenes.Skeleton).Concat(Parts(Scenes.Muscles)).Select(t => t.gameObject), quiz.objectList);
+		}
+
+		[Fact]
+		public void AQuizOnFewerThanFourNamesStillAsks()
+		{
+			var s = Begin();
+			Transform[] bones = Parts(Scenes.Skeleton);
+			for (int i = 0; i < bones.Length; i++) bones[i].name = "bone" + i % 3;
+			Assert.DoesNotContain("Error:", Start(s, "5", "no timer", "skeleton"));
+			Assert.Equal("question1/5", Text(s, "quizQuestionNrLabel"));
+			Assert.Contains(AnswerOf(s, Quizzed()), Answers(s));
+			Answer(s, true);
+			Assert.Equal("good answers:1", Text(s, "quizGoodScoreLabel"));
 		}
 
 		[Fact]

@@ -184,16 +184,16 @@ namespace Tests
 			Open();
 			GameObject femur = parts["Femur_left"], tibia = parts["Tibia_left"];
 			var show = s.Get<ShowHideObjects>("Hub");
+			// Hidden at once, then faded in: the part gets its own shader back.
+			s.Run("mouse 645 251", "wait 0.1", "set Hub ShowHideObjects fadeInOut false", "click hideButton", "set Hub ShowHideObjects fadeInOut true", "click hideButton", "wait 1");
+			Assert.True(femur.renderer.enabled);
+			Assert.Equal("Diffuse", femur.renderer.material.shader.name);
 			// Another part picked during a fade: the fade ends on its own part, the click is ignored.
-			NoErrors(s.Run("mouse 645 251", "wait 0.1", "click hideButton", "frames 10", "mouse 512 295", "wait 0.05", "click hideButton", "wait 1"));
+			NoErrors(s.Run("click hideButton", "frames 10", "mouse 512 295", "wait 0.05", "click hideButton", "wait 1"));
 			Assert.False(femur.renderer.enabled);
 			Assert.Equal(1f, femur.renderer.material.color.a);
 			Assert.Equal("Diffuse", femur.renderer.material.shader.name);
 			Assert.True(tibia.renderer.enabled);
-			// Hidden at once, then faded in: the part gets its own shader back.
-			s.Run("set Hub ShowHideObjects fadeInOut false", "click hideButton", "set Hub ShowHideObjects fadeInOut true", "click hideButton", "wait 1");
-			Assert.True(tibia.renderer.enabled);
-			Assert.Equal("Diffuse", tibia.renderer.material.shader.name);
 			// Hide all but the picked part during a fade: the fade ends and the next click works.
 			NoErrors(s.Run("click hideButton", "frames 5", "send Hub hideAllButSelected", "wait 1"));
 			Assert.False(show.fadingOut);
