@@ -20,7 +20,7 @@ public class nGUi_adjustWidthAutomatic : MonoBehaviour {
 		if(Screen.width < WidthAfterWhichScalesDown){
 		// The divisor reaches zero at WidthAfterWhichScalesDown - targetHeight pixels, so it is kept
 		// at a third of targetHeight or more: as in nGui_adjustWidthInputPanelsAutomatic, the
-		// interface scales down to 0.33 at most.
+		// interface scales down no further than 0.33.
 		((UIRoot)(this.GetComponent( typeof(UIRoot) ))).manualHeight = Mathf.RoundToInt( targetHeight * (SizeInputY / Mathf.Max(Screen.width - (WidthAfterWhichScalesDown - targetHeight), targetHeight * 0.33f)) );
 		}else{
 			((UIRoot)(this.GetComponent( typeof(UIRoot) ))).manualHeight = (int) startUpManualHeight;
