@@ -157,8 +157,7 @@ public class nGui_PanelEffects : MonoBehaviour {
 		GameObject panel = panelInput;			// THIS BLEND'S PANEL - CALLERS SET panelInput FOR THE NEXT ONE WHILE THIS ONE WAITS OR RUNS
 		// The pop-up closing turns the chosen camera back on; blendIn turns it off.
 		if(cameraOffDuringPopups)	ifCamOffCHooseCam.camera.enabled = true;	// POP-UP OFF - NEXT CAM ON 
-		if(hideMainGuiDuringPopUps)	StopCoroutine("blendOutMainGui");	// A FADE-OUT STILL RUNNING WOULD HIDE THE MAINS AFTER THIS FADE-IN
-		if(hideMainGuiDuringPopUps)	StartCoroutine( blendInMainGui() );	// IF CHECK OF HIDE MAINS ACTIVE - MAINS IN
+		if(hideMainGuiDuringPopUps){	StopCoroutine("blendOutMainGui");	StartCoroutine( blendInMainGui() );	}	// IF CHECK OF HIDE MAINS ACTIVE - MAINS IN - A FADE-OUT STILL RUNNING WOULD HIDE THEM AFTER
 		if(noBlndOUT){	NGUITools.SetActive( panelInput, false);	yield break;	}
 		
 		

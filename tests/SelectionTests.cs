@@ -14,11 +14,12 @@ namespace Tests
 		Session s;
 		readonly Dictionary<string, GameObject> parts = new Dictionary<string, GameObject>();
 
-		// The parts are looked up before LocalizationGeneral renames them.
-		void Open(string platform = "WindowsPlayer", string load = null)
+		// The parts are looked up before LocalizationGeneral renames them; before runs ahead of Start.
+		void Open(string platform = "WindowsPlayer", string load = null, Action before = null)
 		{
 			s = new Session("mainScene", platform);
 			if (load != null) s.Run(load);
+			before?.Invoke();
 			foreach (var p in ModelParts.Parts) parts[p.Name] = s.Host.Find(p.Name);
 			s.Run("wait 1");
 		}
@@ -249,11 +250,8 @@ namespace Tests
 		[Fact]
 		public void PartsGatheredFromTheirParentsHideAndShowAll()
 		{
-			s = new Session("mainScene");
-			s.Run("load mainScene Hub.ShowHideObjects.getChildrenFromGeneralHub=false");
-			s.Get<ShowHideObjects>("Hub").parentObjs = new[] { s.Host.Find("skeleton"), s.Host.Find("muscles") };
-			foreach (var p in ModelParts.Parts) parts[p.Name] = s.Host.Find(p.Name);
-			s.Run("wait 1");
+			Open(load: "load mainScene Hub.ShowHideObjects.getChildrenFromGeneralHub=false",
+				before: () => s.Get<ShowHideObjects>("Hub").parentObjs = new[] { s.Host.Find("skeleton"), s.Host.Find("muscles") });
 			NoErrors(s.Run("send Hub hideAll"));
 			AssertShown(p => false, "hideAll");
 			NoErrors(s.Run("send Hub unhideAll"));

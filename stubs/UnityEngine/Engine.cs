@@ -274,14 +274,20 @@ namespace UnityEngine
 			catch (Exception e) { LogException(e); more = false; }
 			if (!more)
 			{
-				c.done = true;
-				c.doneFrame = Time.frameCount;
-				coroutines.Remove(c);
+				Finish(c);
 				return;
 			}
 			c.waitingOn = c.routine.Current;
 			c.yieldFrame = Time.frameCount;
 			if (c.waitingOn is WaitForSeconds) c.resumeTime = Time.time + ((WaitForSeconds)c.waitingOn).seconds;
+		}
+
+		/// <summary>The coroutine ends now: those that wait on it go on next frame.</summary>
+		internal static void Finish(Coroutine c)
+		{
+			c.done = true;
+			c.doneFrame = Time.frameCount;
+			coroutines.Remove(c);
 		}
 
 		static bool Due(Coroutine c)

@@ -176,12 +176,7 @@ namespace UnityEngine
 		/// <summary>Ends the coroutines this behaviour started by that method's name.</summary>
 		public void StopCoroutine(string methodName)
 		{
-			foreach (Coroutine c in Engine.coroutines.Where(c => c.owner == this && c.methodName == methodName).ToArray())
-			{
-				c.done = true;
-				c.doneFrame = Time.frameCount;
-				Engine.coroutines.Remove(c);
-			}
+			foreach (Coroutine c in Engine.coroutines.Where(c => c.owner == this && c.methodName == methodName).ToArray()) Engine.Finish(c);
 		}
 		public static void print(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
 	}
