@@ -82,12 +82,14 @@ public IEnumerator getImages(){
 		if(www.error != null){
 			downloadedImages.Add(errorWhileDownloading);
 			applyFirstImage();
+			www.Dispose();
 			// One failed address stops the whole run: later addresses are not tried and no
 			// callback is sent.
 			yield break;
 		}
 	
 	downloadedImages.Add(www.texture);
+	www.Dispose();
 
 
 	applyFirstImage();

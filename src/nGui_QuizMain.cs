@@ -223,7 +223,7 @@ public class nGui_QuizMain : MonoBehaviour
     public virtual void Start()
     {
         //CHECKS:
-        if (RuntimeServices.EqualityOperator(parentObjects, 0)) Debug.LogError("add parents objects to quiz");
+        if (!getChildrenFromGeneralInfo && parentObjects.Length == 0) Debug.LogError("add parents objects to quiz");
 
         //TRANSLATE:
         translateStrings();

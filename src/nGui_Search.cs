@@ -244,15 +244,14 @@ public class nGui_Search : MonoBehaviour
                 this.parents = this.generalHubScript.parentGameObjsInteraction;
             }
         }
-        // This flag is set once, outside the parent loop, so only the very first Transform is
-        // skipped. Children of later always-visible parents include the parent object itself.
-        // As in generalHub, only objects with a renderer are listed.
-        flag2 = true;
+        // The flag is set again for each parent, so each parent's own Transform (the first) is
+        // skipped. As in generalHub, only objects with a renderer are listed.
         if ((int)this.objsAlwaysVisibleParents.Length > 0)
         {
             num2 = 0;
             while (num2 < (int)this.objsAlwaysVisibleParents.Length)
             {
+                flag2 = true;
                 int num4 = 0;
                 Component[] componentArray = this.objsAlwaysVisibleParents[num2].GetComponentsInChildren(typeof(Transform));
                 int length1 = (int)componentArray.Length;
@@ -274,10 +273,9 @@ public class nGui_Search : MonoBehaviour
     {
         for (int i = 0; i < this.addedFoundButtons.Count; i++)
         {
-            // Buttons are destroyed but the list is never cleared, so it keeps references to
-            // destroyed objects.
             UnityEngine.Object.Destroy(this.addedFoundButtons[i], (float)0);
         }
+        this.addedFoundButtons.Clear();
     }
 
     public virtual void go()
@@ -582,6 +580,7 @@ public class nGui_Search : MonoBehaviour
 
     public virtual IEnumerator knipper()
     {
+        this.knippert = true;
         int count = this.ObjectsOn.Count;
         this.originalText = new Texture2D[0];
         this.SelectionOfObjectsScript.clearSelections();
@@ -608,12 +607,11 @@ public class nGui_Search : MonoBehaviour
                 {
                     this.ObjectsOn[l].renderer.material.mainTexture = this.originalText[l];
                 }
-                this.knippert = true;
             }
         }
         yield return null;
-        // The list is cleared only after the blink, so objects picked during a blink are blinked
-        // once it ends.
+        // The list is cleared only after the blink, so objects picked during a blink are shown
+        // but not blinked.
         this.ObjectsOn.Clear();
         this.knippert = false;
     }

@@ -138,7 +138,7 @@ namespace Tests
 
 		[Theory]
 		[InlineData("muscles", false)]
-		[InlineData("muscles,skeleton", true)] // the second parent's own empty group is listed too, and passed over
+		[InlineData("muscles,skeleton", true)] // the second parent's parts stay shown too
 		public void SearchKeepsTheAlwaysVisiblePartsAndExitReturnsToTheHub(string alwaysVisible, bool skull)
 		{
 			var s = new Session("mainScene", "Android");

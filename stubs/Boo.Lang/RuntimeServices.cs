@@ -1,4 +1,4 @@
-// Stand-in written for this project: the three Boo runtime helpers that the app's scripts
+// Stand-in written for this project: the two Boo runtime helpers that the app's scripts
 // (converted from Boo/UnityScript) call, so src/ compiles and runs on .NET.
 using System;
 
@@ -15,20 +15,6 @@ namespace Boo.Lang.Runtime
 			if (lengthA > 0) Array.Copy(a, 0, result, 0, lengthA);
 			if (lengthB > 0) Array.Copy(b, 0, result, lengthA, lengthB);
 			return result;
-		}
-
-		/// <summary>Boo's ==: null-safe, and numbers are equal by value whatever their type.</summary>
-		public static bool EqualityOperator(object lhs, object rhs)
-		{
-			if (ReferenceEquals(lhs, rhs)) return true;
-			if (lhs == null || rhs == null) return false;
-			if (IsNumber(lhs) && IsNumber(rhs))
-			{
-				if (IsInteger(lhs) && IsInteger(rhs))
-					return Convert.ToDecimal(lhs) == Convert.ToDecimal(rhs);
-				return Convert.ToDouble(lhs) == Convert.ToDouble(rhs);
-			}
-			return lhs.Equals(rhs);
 		}
 
 		/// <summary>Boo's truth: null and false are false, a number is true when not zero, anything else true.</summary>

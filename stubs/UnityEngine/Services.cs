@@ -165,6 +165,8 @@ namespace UnityEngine
 			}
 		}
 
+		public void Dispose() { bytes = null; }
+
 		internal static void ImageSize(byte[] b, out int w, out int h)
 		{
 			w = h = 8;
