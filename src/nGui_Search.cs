@@ -116,19 +116,17 @@ public class nGui_Search : MonoBehaviour
         UIEventListener.Get(goButton).onClick = delegate
         {
             this.go();
-            return;
         };
         UIEventListener.Get(exitButton).onClick = delegate
         {
             this.exitSearch();
-            return;
         };
     }
 
     public virtual IEnumerator Start()
     {
         this.mainCam = Camera.main;
-        this.generalHubScript = (generalHub)UnityEngine.Object.FindObjectOfType(typeof(generalHub));
+        this.generalHubScript = (generalHub)FindObjectOfType(typeof(generalHub));
         this.nGui_PanelEffectsScript = this.generalHubScript.nGui_PanelEffectsScript;
         this.SelectionOfObjectsScript = this.generalHubScript.SelectionOfObjectsScript;
         this.Manual3DNaviationScript = this.generalHubScript.Manual3DNaviationScript;
@@ -199,72 +197,66 @@ public class nGui_Search : MonoBehaviour
 
     public virtual void addObjs()
     {
-        bool flag = true;
-        int num;
-        bool flag1;
-        int num1;
-        bool flag2;
-        int num2;
         if (!this.getChildrenFromGeneralInfo)
         {
-            num = 0;
-            while (num < (int)this.parents.Length)
+            int parentNr = 0;
+            while (parentNr < this.parents.Length)
             {
-                flag1 = true;
-                int num3 = 0;
-                // GetComponentsInChildren returns the parent's own Transform first. The flag skips
+                bool isParentItself = true;
+                int childNr = 0;
+                // GetComponentsInChildren returns the parent's own Transform first. isParentItself skips
                 // that first entry so only descendants are listed.
-                Component[] componentsInChildren = this.parents[num].GetComponentsInChildren(typeof(Transform));
-                int length = (int)componentsInChildren.Length;
-                while (num3 < length)
+                Component[] componentsInChildren = this.parents[parentNr].GetComponentsInChildren(typeof(Transform));
+                int length = componentsInChildren.Length;
+                while (childNr < length)
                 {
-                    if (!flag1)
+                    if (!isParentItself)
                     {
-                        this.allObjectsList.Add(componentsInChildren[num3].gameObject.name);
-                        this.completeObjectsList.Add(componentsInChildren[num3].gameObject);
-                        this.allCompleteObjectsListOriginalName.Add(componentsInChildren[num3].gameObject.name);
+                        this.allObjectsList.Add(componentsInChildren[childNr].gameObject.name);
+                        this.completeObjectsList.Add(componentsInChildren[childNr].gameObject);
+                        this.allCompleteObjectsListOriginalName.Add(componentsInChildren[childNr].gameObject.name);
                     }
-                    flag1 = false;
-                    num3++;
+                    isParentItself = false;
+                    childNr++;
                 }
-                num++;
+                parentNr++;
             }
         }
-        if (this.getChildrenFromGeneralInfo == flag)
+        if (this.getChildrenFromGeneralInfo)
         {
             // All three lists are filled in the same order, so index m refers to the same part in
             // each. buttonFunc relies on this.
-            for (num1 = 0; num1 < this.generalHubScript.outputListGameObjs.Count; num1++)
+            for (int i = 0; i < this.generalHubScript.outputListGameObjs.Count; i++)
             {
-                this.allCompleteObjectsListOriginalName.Add(this.generalHubScript.outputListTransforms[num1].name);
-                this.allObjectsList.Add(this.generalHubScript.outputListTransforms[num1].name);
-                this.completeObjectsList.Add(this.generalHubScript.outputListGameObjs[num1]);
+                this.allCompleteObjectsListOriginalName.Add(this.generalHubScript.outputListTransforms[i].name);
+                this.allObjectsList.Add(this.generalHubScript.outputListTransforms[i].name);
+                this.completeObjectsList.Add(this.generalHubScript.outputListGameObjs[i]);
                 // In this mode, parents is replaced by the hub's interaction parents, so
                 // buttonFunc hides those instead of the inspector list.
                 this.parents = this.generalHubScript.parentGameObjsInteraction;
             }
         }
-        // The flag is set again for each parent, so each parent's own Transform (the first) is
+        // isParentItself is set again for each parent, so each parent's own Transform (the first) is
         // skipped. As in generalHub, only objects with a renderer are listed.
-        if ((int)this.objsAlwaysVisibleParents.Length > 0)
+        if (this.objsAlwaysVisibleParents.Length > 0)
         {
-            num2 = 0;
-            while (num2 < (int)this.objsAlwaysVisibleParents.Length)
+            int parentNr = 0;
+            while (parentNr < this.objsAlwaysVisibleParents.Length)
             {
-                flag2 = true;
-                int num4 = 0;
-                Component[] componentArray = this.objsAlwaysVisibleParents[num2].GetComponentsInChildren(typeof(Transform));
-                int length1 = (int)componentArray.Length;
-                while (num4 < length1)
+                bool isParentItself = true;
+                int childNr = 0;
+                Component[] componentArray = this.objsAlwaysVisibleParents[parentNr].GetComponentsInChildren(typeof(Transform));
+                int length = componentArray.Length;
+                while (childNr < length)
                 {
-                    if (!flag2 && componentArray[num4].renderer != null)
+                    if (!isParentItself && componentArray[childNr].renderer != null)
                     {
-                        this.objectsAlwaysVisible.Add(componentArray[num4].gameObject);
+                        this.objectsAlwaysVisible.Add(componentArray[childNr].gameObject);
                     }
-                    flag2 = false;
-                    num4++;
+                    isParentItself = false;
+                    childNr++;
                 }
-                num2++;
+                parentNr++;
             }
         }
     }
@@ -273,7 +265,7 @@ public class nGui_Search : MonoBehaviour
     {
         for (int i = 0; i < this.addedFoundButtons.Count; i++)
         {
-            UnityEngine.Object.Destroy(this.addedFoundButtons[i], (float)0);
+            Destroy(this.addedFoundButtons[i], 0f);
         }
         this.addedFoundButtons.Clear();
     }
@@ -285,26 +277,26 @@ public class nGui_Search : MonoBehaviour
             this.searchingInProgressLabel.active = true;
         }
         this.searchString = ((UILabel)this.InputFieldLabel.GetComponent(typeof(UILabel))).text;
-        MonoBehaviour.print(this.searchString);
+        print(this.searchString);
         StartCoroutine(this.search());
     }
 
     public virtual void buttonFunc()
     {
         NGUITools.SetActive(this.loadingSearchObjectLabel, true);
-        MonoBehaviour.print("uitzetten");
-        for (int i = 0; i < (int)this.parents.Length; i++)
+        print("uitzetten");
+        for (int i = 0; i < this.parents.Length; i++)
         {
-            MonoBehaviour.print(this.parents[i].name);
+            print(this.parents[i].name);
             // Only the first always-visible parent is compared, and the comparison is by name, so
             // a parent with the same name is skipped too.
             bool alwaysVisibleParent = this.objsAlwaysVisibleParents.Length > 0 && this.parents[i].name == this.objsAlwaysVisibleParents[0].name;
             if (!alwaysVisibleParent)
             {
-                MonoBehaviour.print("zet uit");
+                print("zet uit");
                 int j = 0;
                 Component[] componentsInChildren = this.parents[i].GetComponentsInChildren(typeof(Renderer));
-                int length = (int)componentsInChildren.Length;
+                int length = componentsInChildren.Length;
                 while (j < length)
                 {
                     if (((Renderer)componentsInChildren[j]).enabled)
@@ -315,7 +307,7 @@ public class nGui_Search : MonoBehaviour
                 }
                 int k = 0;
                 Component[] componentArray = this.parents[i].GetComponentsInChildren(typeof(Collider));
-                int length1 = (int)componentArray.Length;
+                int length1 = componentArray.Length;
                 while (k < length1)
                 {
                     if (((Collider)componentArray[k]).enabled)
@@ -410,7 +402,7 @@ public class nGui_Search : MonoBehaviour
         }
         // When nothing matches, the label is shown. If there is no label, the code still goes on
         // to addButtons, which adds zero buttons.
-        if ((int)this.foundSearchStrings.Length < 1 && this.nothingFoundLabel != null)
+        if (this.foundSearchStrings.Length < 1 && this.nothingFoundLabel != null)
         {
             this.nothingFoundLabel.active = true;
         }
@@ -434,94 +426,85 @@ public class nGui_Search : MonoBehaviour
         }
         this.ButtonPrefab.layer = this.Grid.layer;
         this.sizeButtonY = new float[0];
-        bool flag = true;
-        bool flag1 = true;
-        float extents = 0.0f;
-        float single = (float)0;
-        float single1 = (float)0;
-        Transform transforms = null;
-        for (int num = 0; num < (int)this.foundSearchStrings.Length; num++)
+        bool firstOffset = true;
+        bool firstButton = true;
+        float buttonSpacing = 0.0f;
+        float labelWidth = 0f;
+        float totalHeight = 0f;
+        Transform background = null;
+        for (int buttonNr = 0; buttonNr < this.foundSearchStrings.Length; buttonNr++)
         {
-            GameObject gameObject = NGUITools.AddChild(this.Grid, this.ButtonPrefab);
-            if (flag1)
+            GameObject foundButton = NGUITools.AddChild(this.Grid, this.ButtonPrefab);
+            if (firstButton)
             {
                 // Width and height are measured from the first button only, and scaled by 1.33 to
                 // give margin. The width becomes the label line width for every button.
-                single = NGUIMath.CalculateRelativeWidgetBounds(gameObject.transform).extents.x * 1.33f;
-                extents = NGUIMath.CalculateRelativeWidgetBounds(gameObject.transform).extents.y * 1.33f;
-                flag1 = false;
+                labelWidth = NGUIMath.CalculateRelativeWidgetBounds(foundButton.transform).extents.x * 1.33f;
+                buttonSpacing = NGUIMath.CalculateRelativeWidgetBounds(foundButton.transform).extents.y * 1.33f;
+                firstButton = false;
             }
-            gameObject.name = this.foundSearchStrings[num];
-            this.addedFoundButtons.Add(gameObject);
-            gameObject.transform.localScale = this.ButtonPrefab.transform.localScale;
-            int num1 = 0;
-            Component[] componentsInChildren = gameObject.GetComponentsInChildren(typeof(Transform));
-            int length = (int)componentsInChildren.Length;
-            while (num1 < length)
+            foundButton.name = this.foundSearchStrings[buttonNr];
+            this.addedFoundButtons.Add(foundButton);
+            foundButton.transform.localScale = this.ButtonPrefab.transform.localScale;
+            int childNr = 0;
+            Component[] componentsInChildren = foundButton.GetComponentsInChildren(typeof(Transform));
+            int length = componentsInChildren.Length;
+            while (childNr < length)
             {
-                ((Transform)componentsInChildren[num1]).gameObject.layer = this.Grid.layer;
+                componentsInChildren[childNr].gameObject.layer = this.Grid.layer;
                 // Children are found by their exact names in the button prefab, so renaming any of
                 // them in the prefab breaks labeling or layout.
-                if (((Transform)componentsInChildren[num1]).gameObject.name == "Label")
+                if (componentsInChildren[childNr].gameObject.name == "Label")
                 {
-                    ((UILabel)((Transform)componentsInChildren[num1]).GetComponentInChildren(typeof(UILabel))).text = gameObject.name;
-                    ((UILabel)((Transform)componentsInChildren[num1]).GetComponentInChildren(typeof(UILabel))).lineWidth = (int)single;
+                    ((UILabel)componentsInChildren[childNr].GetComponentInChildren(typeof(UILabel))).text = foundButton.name;
+                    ((UILabel)componentsInChildren[childNr].GetComponentInChildren(typeof(UILabel))).lineWidth = (int)labelWidth;
 
                 }
                 else
                 {
-                    if (((Transform)componentsInChildren[num1]).gameObject.name == "ButtonBckgrnd")
+                    if (componentsInChildren[childNr].gameObject.name == "ButtonBckgrnd")
                     {
-                        ((Transform)componentsInChildren[num1]).name = this.foundSearchStrings[num];
+                        componentsInChildren[childNr].name = this.foundSearchStrings[buttonNr];
                     }
                     else
                     {
-                        if (((Transform)componentsInChildren[num1]).gameObject.name == "Background")
+                        if (componentsInChildren[childNr].gameObject.name == "Background")
                         {
-                            transforms = (Transform)componentsInChildren[num1];
+                            background = (Transform)componentsInChildren[childNr];
                         }
                         else
                         {
-                            if (((Transform)componentsInChildren[num1]).gameObject.name == "Offset")
+                            if (componentsInChildren[childNr].gameObject.name == "Offset")
                             {
                                 // Every button after the first has its Offset child moved down by
                                 // the running height of the buttons before it. The first button
                                 // keeps the prefab position.
-                                if (!flag)
+                                if (!firstOffset)
                                 {
-                                    float single2 = ((Transform)componentsInChildren[num1]).transform.localPosition.y - this.sizeButtonY[num - 1];
-                                    Vector3 transforms1 = ((Transform)componentsInChildren[num1]).transform.localPosition;
-                                    Vector3 vector3 = transforms1;
-                                    float single3 = single2;
-                                    transforms1.y = single3;
-                                    ((Transform)componentsInChildren[num1]).transform.localPosition = vector3 = transforms1;
+                                    Vector3 offsetPosition = componentsInChildren[childNr].transform.localPosition;
+                                    offsetPosition.y = offsetPosition.y - this.sizeButtonY[buttonNr - 1];
+                                    componentsInChildren[childNr].transform.localPosition = offsetPosition;
                                 }
-                                flag = false;
+                                firstOffset = false;
                             }
                         }
                     }
                 }
-                num1++;
+                childNr++;
             }
-            this.sizeFoundButtonObj = NGUIMath.CalculateRelativeWidgetBounds(gameObject.transform);
+            this.sizeFoundButtonObj = NGUIMath.CalculateRelativeWidgetBounds(foundButton.transform);
             // The running total grows by the button's full height plus the spacing. For example,
             // with a height of 20 and spacing of 13.3, the second button is offset 33.3 and the
             // third 66.6.
-            single1 = single1 + (this.sizeFoundButtonObj.extents.y * 2 + extents);
+            totalHeight = totalHeight + (this.sizeFoundButtonObj.extents.y * 2 + buttonSpacing);
 
-            this.sizeButtonY = (float[])RuntimeServices.AddArrays(typeof(float), this.sizeButtonY, new float[] { single1 });
+            this.sizeButtonY = (float[])RuntimeServices.AddArrays(typeof(float), this.sizeButtonY, new float[] { totalHeight });
 
             // The background is scaled to 115% of the button height. This needs a child named
-            // "Background" in the prefab, or transforms stays null.
-            float single4 = this.sizeFoundButtonObj.extents.y * 2 * 1.15f;
-            Vector3 vector31 = transforms.transform.localScale;
-            Vector3 y = vector31;
-            float single5 = single4;
-            vector31.y = single5;
-            
-            transforms.transform.localScale = y = vector31;
-           
-            
+            // "Background" in the prefab, or background stays null.
+            Vector3 backgroundScale = background.transform.localScale;
+            backgroundScale.y = this.sizeFoundButtonObj.extents.y * 2 * 1.15f;
+            background.transform.localScale = backgroundScale;
         }
         if (this.FoundButtonsPanel != null)
         {
@@ -560,16 +543,12 @@ public class nGui_Search : MonoBehaviour
         }
         yield return null;
 
-        if (this.allObjectsList.Count == this.allObjectsList.Count)
+        // Removal runs backwards so RemoveAt does not shift the indexes still to be visited.
+        for (i = this.allObjectsList.Count - 1; i > -1; i--)
         {
-            // Removal runs backwards so RemoveAt does not shift the indexes still to be visited.
-            for (i = this.allObjectsList.Count - 1; i > -1; i--)
+            if (this.allObjectsList[i] == "eruit")
             {
-                if ((this.allObjectsList[i] == "eruit"))
-                {
-                    this.allObjectsList.RemoveAt(i);
-                }
-
+                this.allObjectsList.RemoveAt(i);
             }
 
         }
