@@ -199,7 +199,7 @@ public class nGui_QuizMain : MonoBehaviour
 		// Appends this script's untranslated keys to the localization output list when that option
 		// is set. This runs in Awake so the keys are present before any Start.
 		if (LocalizationGeneralScript.giveScriptsGuiStartFile == true)
-		LocalizationGeneralScript.stringsToWrite = (string[])RuntimeServices.AddArrays(typeof(string),(Array)LocalizationGeneralScript.stringsToWrite, (Array)textKeys);
+		LocalizationGeneralScript.stringsToWrite = (string[])RuntimeServices.AddArrays(typeof(string),LocalizationGeneralScript.stringsToWrite, textKeys);
 		
         //AUTO ADD NGUI EVENT LISTENERS:
         UIEventListener.Get(button01).onClick = delegate(GameObject go)
@@ -313,10 +313,10 @@ public class nGui_QuizMain : MonoBehaviour
         }
         //LIST RE-SETS:
         goodAwnserText = new string[0];
-        goodAwnserText = (string[])(RuntimeServices.AddArrays(typeof(string), (Array)goodAwnserText, (Array)new String[] { textKeys[2] }));
-        goodAwnserText = (string[])(RuntimeServices.AddArrays(typeof(string), (Array)goodAwnserText, (Array)new String[] { textKeys[3] }));
-        goodAwnserText = (string[])(RuntimeServices.AddArrays(typeof(string), (Array)goodAwnserText, (Array)new String[] { textKeys[4] }));
-        goodAwnserText = (string[])(RuntimeServices.AddArrays(typeof(string), (Array)goodAwnserText, (Array)new String[] { textKeys[5] }));
+        goodAwnserText = (string[])(RuntimeServices.AddArrays(typeof(string), goodAwnserText, new String[] { textKeys[2] }));
+        goodAwnserText = (string[])(RuntimeServices.AddArrays(typeof(string), goodAwnserText, new String[] { textKeys[3] }));
+        goodAwnserText = (string[])(RuntimeServices.AddArrays(typeof(string), goodAwnserText, new String[] { textKeys[4] }));
+        goodAwnserText = (string[])(RuntimeServices.AddArrays(typeof(string), goodAwnserText, new String[] { textKeys[5] }));
 
         beginText = textKeys[0];
         wrongAwnserText = textKeys[1];
@@ -332,7 +332,7 @@ public class nGui_QuizMain : MonoBehaviour
 
     public virtual void hideOtherLevels()
     {
-        if (RuntimeServices.ToBool(((Component)objectList[selectRandomGoedObject].transform.parent).gameObject.name == nameParent))
+        if (objectList[selectRandomGoedObject].transform.parent.gameObject.name == nameParent)
         {
             ShowHideObjectsScript.parentName = nameParent;
             ShowHideObjectsScript.hideChildrenOfOtherParents();
@@ -353,11 +353,10 @@ public class nGui_QuizMain : MonoBehaviour
         //</FETCH OBJECTS>
         int i;
         int j;
-        bool b;
 
         for (i = 0; i < parentObjects.Length; i++)
         {
-            if (RuntimeServices.ToBool(onlyQuizThis))
+            if (onlyQuizThis)
             {
                 for (j = 0; j < onlyQuizThisParentNr.Length; j++)
                 {
@@ -376,31 +375,31 @@ public class nGui_QuizMain : MonoBehaviour
             else AddCurrentParent = true;
             if (AddCurrentParent == true)
             {
-                b = true;
+                bool isParentItself = true;
                 Transform[] objTempArray = parentObjects[i].GetComponentsInChildren<Transform>();
                 // GetComponentsInChildren includes the parent's own Transform as its first
-                // element. The flag b skips that first entry so only children become quiz objects.
+                // element. isParentItself skips that first entry so only children become quiz objects.
                 for (int ii = 0; ii < objTempArray.Length; ii++)
                 {
-                    if (b == false)
+                    if (isParentItself == false)
                     {
-                        objectList.Add(((Transform)objTempArray[ii]).gameObject);
+                        objectList.Add(objTempArray[ii].gameObject);
 
-                        objectListStrings.Add(((Transform)objTempArray[ii]).name);
+                        objectListStrings.Add(objTempArray[ii].name);
                         // textureArray is kept index-aligned with objectList so that exit() can
                         // put each original main texture back, after the global quiz texture has
                         // replaced it on the next line.
-                        textureArray = (Texture2D[])(RuntimeServices.AddArrays(typeof(Texture2D), (Array)textureArray, (Array)new Texture2D[] { objTempArray[ii].renderer.material.GetTexture("_MainTex") as Texture2D }));
+                        textureArray = (Texture2D[])(RuntimeServices.AddArrays(typeof(Texture2D), textureArray, new Texture2D[] { objTempArray[ii].renderer.material.GetTexture("_MainTex") as Texture2D }));
                        
                         if (quizTextureGlobal != null) objTempArray[ii].renderer.material.mainTexture = quizTextureGlobal;
                     }
-                    b = false;
+                    isParentItself = false;
                 }
             }
         }
 
 
-        if (RuntimeServices.ToBool(hideLeftRightText))
+        if (hideLeftRightText)
         {
             for (int k = 0; k < objectListStrings.Count; k++)
             {
@@ -415,7 +414,7 @@ public class nGui_QuizMain : MonoBehaviour
 		}
 
 
-        bool c = true;
+        bool isFirstTransform = true;
         if (objsAlwaysVisibleParents.Length > 0)
         {
             int m;
@@ -425,11 +424,11 @@ public class nGui_QuizMain : MonoBehaviour
                 Transform[] objTempArray = objsAlwaysVisibleParents[m].GetComponentsInChildren<Transform>();
                 for (l = 0; l < objTempArray.Length; l++)
                 {
-                    // The flag c is set only once, outside the parent loop, so only the very first
+                    // isFirstTransform is set only once, outside the parent loop, so only the very first
                     // Transform of the first parent is skipped; later parents add their own root
                     // object too. Each Restart appends to this array again.
-                    if (c == false) objectsAlwaysVisible = (GameObject[])(RuntimeServices.AddArrays(typeof(GameObject), (Array)objectsAlwaysVisible, (Array)new GameObject[] { ((Transform)objTempArray[l]).gameObject }));
-                    c = false;
+                    if (isFirstTransform == false) objectsAlwaysVisible = (GameObject[])(RuntimeServices.AddArrays(typeof(GameObject), objectsAlwaysVisible, new GameObject[] { objTempArray[l].gameObject }));
+                    isFirstTransform = false;
                 }
             }
         }
@@ -555,17 +554,17 @@ public class nGui_QuizMain : MonoBehaviour
 
 
             //HIDE ORGINALE PARENTS en TOON GEVRAGDE LEVEL:
-			if (RuntimeServices.ToBool(deepLevels) && RuntimeServices.ToBool(showLeftRightSeperate) != true)
+			if (deepLevels && !showLeftRightSeperate)
 				StartCoroutine(DeepObjects());
 
 
-			if (RuntimeServices.ToBool(showLeftRightSeperate))
+			if (showLeftRightSeperate)
 				StartCoroutine(hideLeftRight());
 			
-			if (RuntimeServices.ToBool(hideOtherParents))
+			if (hideOtherParents)
 				hideOtherLevels();
 			
-			if (RuntimeServices.ToBool(autoNavigate) && FG_AutoLocateObjectScript != null)
+			if (autoNavigate && FG_AutoLocateObjectScript != null)
 			{
                 FG_AutoLocateObjectScript.locateZoomTarget = objectList[selectRandomGoedObject].transform;
                 generalHubScript.touchClickIsOnGui = false;
@@ -581,7 +580,7 @@ public class nGui_QuizMain : MonoBehaviour
             NGUITools.SetActive(loadingLabel, false);
 			
 			
-			if (RuntimeServices.ToBool(useTiming))
+			if (useTiming)
 				StartCoroutine(timeRound());
 			
 			adjustXYofWidgetBasedOnElementScript.widthTextBasedOnBackground();
@@ -593,7 +592,7 @@ public class nGui_QuizMain : MonoBehaviour
         timeSlider.GetComponent<UISlider>().sliderValue = 0;
         // Reciprocal of the limit, so the slider goes from 0 to 1. With a 20 second limit, 10
         // seconds gives 0.05 * 10 = 0.5.
-        float temp = 1 / timer;
+        float sliderPerSecond = 1 / timer;
         currentTime = 0;
         currentTime = Time.time;
         timerRun = 0;
@@ -602,9 +601,9 @@ public class nGui_QuizMain : MonoBehaviour
         while (timerRun < timer)
         {
             timerRun = Time.time - currentTime;
-            ((UILabel)timeLabel.GetComponent(typeof(UILabel))).text = ((float)(timerRun - timer)).ToString("F1");
+            ((UILabel)timeLabel.GetComponent(typeof(UILabel))).text = (timerRun - timer).ToString("F1");
 
-            timeSlider.GetComponent<UISlider>().sliderValue = (temp * timerRun);
+            timeSlider.GetComponent<UISlider>().sliderValue = (sliderPerSecond * timerRun);
 
             // A button press ends this loop, so a question that has already been answered is not
             // also counted as timed out.
@@ -700,11 +699,11 @@ public class nGui_QuizMain : MonoBehaviour
 
     public virtual void wrongAwnser()
     {
-        if (RuntimeServices.ToBool(vibrateOnWrongAwnser)) { Handheld.Vibrate();}
+        if (vibrateOnWrongAwnser) { Handheld.Vibrate();}
 
         // A time-out adds only this message, while a wrong button press already added its own
         // entry, so the pop-up list is not aligned one to one with questions.
-        if (RuntimeServices.ToBool(timesUp)) { foutePopUpTextenLijst.Add(notWithinTime); timesUp = false; }
+        if (timesUp) { foutePopUpTextenLijst.Add(notWithinTime); timesUp = false; }
 
         fouteAntwoordenVraagNrLijst.Add(vraag + " " + huidigeVraag);
 		fouteAntwoordenLijst.Add(goedeQuizAntwoord);
@@ -742,23 +741,23 @@ public class nGui_QuizMain : MonoBehaviour
             currentObjLeft = true;
 
         //SHOW OBJ APP:
-        if (RuntimeServices.ToBool(deepLevels))
+        if (deepLevels)
             yield return StartCoroutine("DeepObjects");
 
         if (LeftRightFunctionalityScript != null)
         {
-            if (RuntimeServices.ToBool(currentObjLeft))//this item is on left > hide > unhide
+            if (currentObjLeft)//this item is on left > hide > unhide
             {
-				if (RuntimeServices.ToBool(LeftRightFunctionalityScript.leftSideIsHidden))
+				if (LeftRightFunctionalityScript.leftSideIsHidden)
 					LeftRightFunctionalityScript.showLeftSide();
-				if (RuntimeServices.ToBool(LeftRightFunctionalityScript.rightSideIsHidden) != true)
+				if (!LeftRightFunctionalityScript.rightSideIsHidden)
 					LeftRightFunctionalityScript.hideRightSide();
 			}
-			if (RuntimeServices.ToBool(currentObjLeft) != true)
+			if (!currentObjLeft)
 			{
-				if (RuntimeServices.ToBool(LeftRightFunctionalityScript.leftSideIsHidden) != true)
+				if (!LeftRightFunctionalityScript.leftSideIsHidden)
 					LeftRightFunctionalityScript.hideLeftSide();
-				if (RuntimeServices.ToBool(LeftRightFunctionalityScript.rightSideIsHidden))
+				if (LeftRightFunctionalityScript.rightSideIsHidden)
 					LeftRightFunctionalityScript.showRightSide();
 			}
 			// Reset after each use, since the flag is only ever set to true above.

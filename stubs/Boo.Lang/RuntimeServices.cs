@@ -1,4 +1,4 @@
-// Stand-in written for this project: the two Boo runtime helpers that the app's scripts
+// Stand-in written for this project: the Boo runtime helper that the app's scripts
 // (converted from Boo/UnityScript) call, so src/ compiles and runs on .NET.
 using System;
 
@@ -16,25 +16,6 @@ namespace Boo.Lang.Runtime
 			if (lengthB > 0) Array.Copy(b, 0, result, lengthA, lengthB);
 			return result;
 		}
-
-		/// <summary>Boo's truth: null and false are false, a number is true when not zero, anything else true.</summary>
-		public static bool ToBool(object value)
-		{
-			if (value == null) return false;
-			if (value is bool) return (bool)value;
-			if (IsNumber(value)) return Convert.ToDouble(value) != 0.0;
-			return true;
-		}
-
-		private static bool IsInteger(object value)
-		{
-			return value is sbyte || value is byte || value is short || value is ushort
-				|| value is int || value is uint || value is long || value is ulong;
-		}
-
-		private static bool IsNumber(object value)
-		{
-			return IsInteger(value) || value is float || value is double || value is decimal;
-		}
 	}
 }
+
