@@ -7,8 +7,8 @@ public class nGui_QuizBeginHelpPopUp : MonoBehaviour
 	public virtual void Awake()
 	{
 		UIEventListener.Get(exitButon).onClick = delegate(GameObject go) { exitHelpPopUp(); };
-		generalHubScript = (generalHub)UnityEngine.Object.FindObjectOfType(typeof(generalHub));
-		nGui_PanelEffectsScript = (nGui_PanelEffects)UnityEngine.Object.FindObjectOfType(typeof(nGui_PanelEffects));
+		generalHubScript = (generalHub)FindObjectOfType(typeof(generalHub));
+		nGui_PanelEffectsScript = (nGui_PanelEffects)FindObjectOfType(typeof(nGui_PanelEffects));
 	}
 
 	/// <summary>
@@ -21,7 +21,7 @@ public class nGui_QuizBeginHelpPopUp : MonoBehaviour
 		nGui_QuizBeginScript = generalHubScript.nGui_QuizBeginScript;
 		yield return null;
 		yield return null;
-		for (int i = 0; i < textBlocks.Length; i = i + 1)
+		for (int i = 0; i < textBlocks.Length; i++)
 		{
 			Vector3 position = textBlocks[i].transform.localPosition;
 			position.y = -totalSizeY;
@@ -32,18 +32,18 @@ public class nGui_QuizBeginHelpPopUp : MonoBehaviour
 		// Waits one more frame so the panel sees the final block positions before it snaps its
 		// scroll back to the start.
 		yield return null;
-		((UIDraggablePanel)((MonoBehaviour)draggableWindow.GetComponent(typeof(UIDraggablePanel)))).ResetPosition();
+		((UIDraggablePanel)draggableWindow.GetComponent(typeof(UIDraggablePanel))).ResetPosition();
 	}
 
 	public virtual void OnEnable()
 	{
 		nGui_PanelEffectsScript.panelInput = rootHelpPopUP;
-		nGui_PanelEffectsScript.StartCoroutine_Auto(nGui_PanelEffectsScript.blendIn());
+		nGui_PanelEffectsScript.StartCoroutine(nGui_PanelEffectsScript.blendIn());
 		// Layout runs only on the first enable, because totalSizeY is never reset and a second run
 		// would push every block further down.
 		if (setTextRightOnce)
 		{
-			StartCoroutine_Auto(SetUp());
+			StartCoroutine(SetUp());
 			setTextRightOnce = false;
 		}
 	}
@@ -62,30 +62,27 @@ public class nGui_QuizBeginHelpPopUp : MonoBehaviour
 	{
 	}
 
-	public nGui_QuizBeginHelpPopUp() : base()
+	public nGui_QuizBeginHelpPopUp()
 	{
 		setTextRightOnce = true;
 	}
 
-	public GameObject rootHelpPopUP = null;
+	public GameObject rootHelpPopUP;
 
-	public GameObject draggableWindow = null;
+	public GameObject draggableWindow;
 
-	public GameObject exitButon = null;
+	public GameObject exitButon;
 
-	public GameObject[] textBlocks = null;
+	public GameObject[] textBlocks;
 
-	private float totalSizeY = default(float);
+	private float totalSizeY;
 
-	[NonSerialized]
-	private generalHub generalHubScript = null;
+	private generalHub generalHubScript;
 
-	[NonSerialized]
-	private nGui_QuizBegin nGui_QuizBeginScript = null;
+	private nGui_QuizBegin nGui_QuizBeginScript;
 
-	[NonSerialized]
-	private nGui_PanelEffects nGui_PanelEffectsScript = null;
+	private nGui_PanelEffects nGui_PanelEffectsScript;
 
-	private bool setTextRightOnce = default(bool);
+	private bool setTextRightOnce;
 
 }

@@ -12,7 +12,7 @@ public class nGui_QuizEnd : MonoBehaviour
 		// The loop's update part translates each key in place: it calls the translator, then
 		// overwrites textKeys[i] with the output, in that order, before moving on. After this loop
 		// textKeys holds translated text, not keys.
-		for (int i = 0; i < textKeys.Length; LocalizationGeneralScript.guiScriptStringTranslations(), textKeys[i] = LocalizationGeneralScript.outputNameGuiFileLos, i = i + 1)
+		for (int i = 0; i < textKeys.Length; LocalizationGeneralScript.guiScriptStringTranslations(), textKeys[i] = LocalizationGeneralScript.outputNameGuiFileLos, i++)
 		{
 			LocalizationGeneralScript.inputNameGuiFileLos = textKeys[i];
 		}
@@ -26,9 +26,9 @@ public class nGui_QuizEnd : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		LocalizationGeneralScript = (LocalizationGeneral)UnityEngine.Object.FindObjectOfType(typeof(LocalizationGeneral));
-		nGui_DisplayMenuScript = (nGui_DisplayMenu)UnityEngine.Object.FindObjectOfType(typeof(nGui_DisplayMenu));
-		UIEventListener.Get(PopUpOkButton).onClick = new UIEventListener.VoidDelegate(this.exitWrongAwnserPopUp);
+		LocalizationGeneralScript = (LocalizationGeneral)FindObjectOfType(typeof(LocalizationGeneral));
+		nGui_DisplayMenuScript = (nGui_DisplayMenu)FindObjectOfType(typeof(nGui_DisplayMenu));
+		UIEventListener.Get(PopUpOkButton).onClick = exitWrongAwnserPopUp;
 		UIEventListener.Get(exitButton).onClick = delegate(GameObject go) { exitButtonFunction(); };
 		if (LocalizationGeneralScript.giveScriptsGuiStartFile)
 		{
@@ -40,7 +40,7 @@ public class nGui_QuizEnd : MonoBehaviour
 
 	public virtual void exitButtonFunction()
 	{
-		StartCoroutine_Auto(exitQuizEnd());
+		StartCoroutine(exitQuizEnd());
 	}
 
 	public virtual System.Collections.IEnumerator setUp()
@@ -52,14 +52,14 @@ public class nGui_QuizEnd : MonoBehaviour
 			yield return StartCoroutine("translateStrings");
 			runTranslationOnce = false;
 		}
-		generalHubScript = (generalHub)UnityEngine.Object.FindObjectOfType(typeof(generalHub));
+		generalHubScript = (generalHub)FindObjectOfType(typeof(generalHub));
 		SelectionOfObjectsScript = generalHubScript.SelectionOfObjectsScript;
-		nGui_QuizMainScript = (nGui_QuizMain)UnityEngine.Object.FindObjectOfType(typeof(nGui_QuizMain));
-		nGui_PanelEffectsScript = (nGui_PanelEffects)UnityEngine.Object.FindObjectOfType(typeof(nGui_PanelEffects));
-		FG_AutoLocateObjectScript = (FG_AutoLocateObject)UnityEngine.Object.FindObjectOfType(typeof(FG_AutoLocateObject));
+		nGui_QuizMainScript = (nGui_QuizMain)FindObjectOfType(typeof(nGui_QuizMain));
+		nGui_PanelEffectsScript = (nGui_PanelEffects)FindObjectOfType(typeof(nGui_PanelEffects));
+		FG_AutoLocateObjectScript = (FG_AutoLocateObject)FindObjectOfType(typeof(FG_AutoLocateObject));
 		generalHubScript.disableScriptsDuringPopUps();
 		nGui_PanelEffectsScript.panelInput = quizEndRoot;
-		nGui_PanelEffectsScript.StartCoroutine_Auto(nGui_PanelEffectsScript.blendIn());
+		nGui_PanelEffectsScript.StartCoroutine(nGui_PanelEffectsScript.blendIn());
 		// sizeTextY[i] holds the running height through row i. A row is stretched by a factor of
 		// 2.4 of its half extent, which is 1.2 times its height, so rows get a gap. For example,
 		// rows of height 20 and 30 give 24 and then 60.
@@ -67,24 +67,24 @@ public class nGui_QuizEnd : MonoBehaviour
 		float sizeTextYCurrent = 0;
 		bool once = true;
 		float clipWidth = ((UIPanel)quizEndWrongAwnsersPanel.GetComponent(typeof(UIPanel))).clipRange.z * textWidthPercOfClip;
-		GameObject temp = null;
+		GameObject background = null;
 		PrefabWrongAwnser.layer = WrongAwnsersGrid.layer;
 		wrongAwnserList = nGui_QuizMainScript.fouteAntwoordenLijst;
 		wrongAwnserPopUpTextenList = nGui_QuizMainScript.foutePopUpTextenLijst;
 		wrongAwnserQuestionList = nGui_QuizMainScript.fouteAntwoordenVraagNrLijst;
 		// A null list from the quiz leaves the grid empty, but the counts and grade are still
 		// filled in below.
-		if (!object.ReferenceEquals(wrongAwnserList, null))
+		if (wrongAwnserList != null)
 		{
-			for (int i = 0; i < wrongAwnserList.Count; i = i + 1)
+			for (int i = 0; i < wrongAwnserList.Count; i++)
 			{
 				GameObject AddPrefWrongAwnsersStyle = NGUITools.AddChild(WrongAwnsersGrid, PrefabWrongAwnser);
-				addedObjs.Add(AddPrefWrongAwnsersStyle.gameObject);
+				addedObjs.Add(AddPrefWrongAwnsersStyle);
 				// The row index is stored as the object name, and the row's click handler parses
 				// it back to pick the popup text.
-				AddPrefWrongAwnsersStyle.gameObject.name = string.Empty + i;
+				AddPrefWrongAwnsersStyle.name = i.ToString();
 				Component[] children = AddPrefWrongAwnsersStyle.GetComponentsInChildren(typeof(Transform));
-				for (int j = 0; j < children.Length; j = j + 1)
+				for (int j = 0; j < children.Length; j++)
 				{
 					Transform child = (Transform)children[j];
 					if (child.name == "wrongAwnser")
@@ -94,7 +94,7 @@ public class nGui_QuizEnd : MonoBehaviour
 					}
 					if (child.name == "backgroundText")
 					{
-						temp = child.gameObject;
+						background = child.gameObject;
 					}
 				}
 				sizeWrongAwnserObj = NGUIMath.CalculateRelativeWidgetBounds(AddPrefWrongAwnsersStyle.transform);
@@ -103,9 +103,9 @@ public class nGui_QuizEnd : MonoBehaviour
 				{
 					sizeTextYCurrent
 				});
-				Vector3 backgroundScale = temp.transform.localScale;
+				Vector3 backgroundScale = background.transform.localScale;
 				backgroundScale.y = sizeWrongAwnserObj.extents.y * 2;
-				temp.transform.localScale = backgroundScale;
+				background.transform.localScale = backgroundScale;
 				// The first row stays at the prefab position, and each later row moves down by the
 				// total height of the rows before it.
 				if (!once)
@@ -117,13 +117,13 @@ public class nGui_QuizEnd : MonoBehaviour
 				once = false;
 			}
 		}
-		((UILabel)numberOfWrong.GetComponent(typeof(UILabel))).text = string.Empty + foutNr + " " + fout;
-		((UILabel)numberOfGood.GetComponent(typeof(UILabel))).text = string.Empty + goedNr + " " + goed;
+		((UILabel)numberOfWrong.GetComponent(typeof(UILabel))).text = foutNr + " " + fout;
+		((UILabel)numberOfGood.GetComponent(typeof(UILabel))).text = goedNr + " " + goed;
 		((UILabel)overviewLabel.GetComponent(typeof(UILabel))).text = vande + " " + aantalVragen + " " + vragen;
 		// Invariant culture makes the decimal separator a dot, so the split works whatever the
 		// device locale is. For example, 7.25 formats as "7.3" and shows as 7 and 3.
 		string gradeText = grade.ToString("F1", CultureInfo.InvariantCulture);
-		string[] gradeSplitted = gradeText.Split(new char[] { '.' });
+		string[] gradeSplitted = gradeText.Split('.');
 		((UILabel)gradeLabel.GetComponent(typeof(UILabel))).text = gradeSplitted[0];
 		if (gradeSplitted.Length > 1)
 		{
@@ -151,12 +151,12 @@ public class nGui_QuizEnd : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator exitQuizEnd()
 	{
-		nGui_DisplayMenuScript.StartCoroutine_Auto(nGui_DisplayMenuScript.applyDisplaySettings());
+		nGui_DisplayMenuScript.StartCoroutine(nGui_DisplayMenuScript.applyDisplaySettings());
 		// Rows made in setUp are destroyed here, but addedObjs is never cleared, so later exits
 		// call Destroy again on entries that are already gone.
-		for (int i = 0; i < addedObjs.Count; i = i + 1)
+		for (int i = 0; i < addedObjs.Count; i++)
 		{
-			UnityEngine.Object.Destroy(addedObjs[i], 0f);
+			Destroy(addedObjs[i], 0f);
 		}
 		// Waits a frame so the destroyed rows are gone before the scripts that were paused during
 		// the popup start up again.
@@ -164,12 +164,12 @@ public class nGui_QuizEnd : MonoBehaviour
 		generalHubScript.touchClickIsOnGui = false;
 		if (FG_AutoLocateObjectScript != null)
 		{
-			FG_AutoLocateObjectScript.StartCoroutine_Auto(FG_AutoLocateObjectScript.resetCam());
+			FG_AutoLocateObjectScript.StartCoroutine(FG_AutoLocateObjectScript.resetCam());
 		}
 		SelectionOfObjectsScript.enabled = true;
 		generalHubScript.enableScriptsDuringPopUps();
 		nGui_PanelEffectsScript.panelInput = quizEndRoot;
-		nGui_PanelEffectsScript.StartCoroutine_Auto(nGui_PanelEffectsScript.blendOut());
+		nGui_PanelEffectsScript.StartCoroutine(nGui_PanelEffectsScript.blendOut());
 		enabled = false;
 	}
 
@@ -177,113 +177,101 @@ public class nGui_QuizEnd : MonoBehaviour
 	{
 	}
 
-	public string ________________SETTINGS = null;
+	public string ________________SETTINGS;
 
-	public float textWidthPercOfClip = default(float);
+	public float textWidthPercOfClip;
 
-	public string goodAwnserWasColor = null;
+	public string goodAwnserWasColor;
 
-	public string wrongAwnserColor = null;
+	public string wrongAwnserColor;
 
-	public string ________________INPUT = null;
+	public string ________________INPUT;
 
-	public GameObject quizEndRoot = null;
+	public GameObject quizEndRoot;
 
-	public GameObject quizEndWrongAwnsersPanel = null;
+	public GameObject quizEndWrongAwnsersPanel;
 
-	public GameObject gradeLabel = null;
+	public GameObject gradeLabel;
 
-	public GameObject gradeLabelDecimal = null;
+	public GameObject gradeLabelDecimal;
 
-	public GameObject overviewLabel = null;
+	public GameObject overviewLabel;
 
-	public GameObject numberOfWrong = null;
+	public GameObject numberOfWrong;
 
-	public GameObject numberOfGood = null;
+	public GameObject numberOfGood;
 
-	public GameObject WrongAwnsersGrid = null;
+	public GameObject WrongAwnsersGrid;
 
-	public GameObject PrefabWrongAwnser = null;
+	public GameObject PrefabWrongAwnser;
 
-	public string ______INTERFACE = null;
+	public string ______INTERFACE;
 
-	public GameObject exitButton = null;
+	public GameObject exitButton;
 
-	public string ______POPUP = null;
+	public string ______POPUP;
 
-	public GameObject PopUpRoot = null;
+	public GameObject PopUpRoot;
 
-	public GameObject PopUpDragPanel = null;
+	public GameObject PopUpDragPanel;
 
-	public GameObject PopUpwindowTitleLabel = null;
+	public GameObject PopUpwindowTitleLabel;
 
-	public GameObject popUpText = null;
+	public GameObject popUpText;
 
-	public GameObject PopUpOkButton = null;
+	public GameObject PopUpOkButton;
 
-	public string ________________ = null;
+	public string ________________;
 
-	[NonSerialized]
-	private string[] textKeys = null;
+	private string[] textKeys;
 
-	[NonSerialized]
-	private List<string> wrongAwnserList = null;
+	private List<string> wrongAwnserList;
 
-	[NonSerialized]
-	private List<string> wrongAwnserPopUpTextenList = null;
+	private List<string> wrongAwnserPopUpTextenList;
 
-	[NonSerialized]
-	private List<string> wrongAwnserQuestionList = null;
+	private List<string> wrongAwnserQuestionList;
 
 	public List<GameObject> addedObjs = new List<GameObject>();
 
-	[NonSerialized]
-	private Bounds sizeWrongAwnserObj = default(Bounds);
+	private Bounds sizeWrongAwnserObj;
 
-	public float[] sizeTextY = null;
+	public float[] sizeTextY;
 
-	[NonSerialized]
-	private nGui_QuizMain nGui_QuizMainScript = null;
+	private nGui_QuizMain nGui_QuizMainScript;
 
-	[NonSerialized]
-	private generalHub generalHubScript = null;
+	private generalHub generalHubScript;
 
-	[NonSerialized]
-	private SelectionOfObjects SelectionOfObjectsScript = null;
+	private SelectionOfObjects SelectionOfObjectsScript;
 
-	[NonSerialized]
-	private nGui_PanelEffects nGui_PanelEffectsScript = null;
+	private nGui_PanelEffects nGui_PanelEffectsScript;
 
-	[NonSerialized]
-	private LocalizationGeneral LocalizationGeneralScript = null;
+	private LocalizationGeneral LocalizationGeneralScript;
 
-	[NonSerialized]
-	private nGui_DisplayMenu nGui_DisplayMenuScript = null;
+	private nGui_DisplayMenu nGui_DisplayMenuScript;
 
-	[NonSerialized]
-	private FG_AutoLocateObject FG_AutoLocateObjectScript = null;
+	private FG_AutoLocateObject FG_AutoLocateObjectScript;
 
-	public float grade = default(float);
+	public float grade;
 
-	public int goedNr = default(int);
+	public int goedNr;
 
-	public int foutNr = default(int);
+	public int foutNr;
 
-	public float aantalVragen = default(float);
+	public float aantalVragen;
 
-	public string vande = null;
+	public string vande;
 
-	public string vragen = null;
+	public string vragen;
 
-	public string fout = null;
+	public string fout;
 
-	public string goed = null;
+	public string goed;
 
-	private bool runTranslationOnce = default(bool);
+	private bool runTranslationOnce;
 
-	public int numberArrayButtonPressed = default(int);
+	public int numberArrayButtonPressed;
 
-	public nGui_QuizEnd() : base()
+	public nGui_QuizEnd()
 	{
 		textWidthPercOfClip = 0.75f;
 		runTranslationOnce = true;

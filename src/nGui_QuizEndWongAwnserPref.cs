@@ -7,14 +7,14 @@ public class nGui_QuizEndWongAwnserPref : MonoBehaviour
 {
 	public virtual void Awake()
 	{
-		nGui_QuizEndScript = (nGui_QuizEnd)UnityEngine.Object.FindObjectOfType(typeof(nGui_QuizEnd));
+		nGui_QuizEndScript = (nGui_QuizEnd)FindObjectOfType(typeof(nGui_QuizEnd));
 	}
 
 	public virtual void OnClick()
 	{
 		// Takes the index from the parent's name, so the clickable part has to be a direct child
 		// of the row that setUp named with its index.
-		nGui_QuizEndScript.numberArrayButtonPressed = UnityBuiltins.parseInt(((UnityEngine.Component)transform.parent).gameObject.name);
+		nGui_QuizEndScript.numberArrayButtonPressed = UnityBuiltins.parseInt(transform.parent.gameObject.name);
 		nGui_QuizEndScript.ActivateWrongAwnserPopUp();
 	}
 
@@ -22,9 +22,5 @@ public class nGui_QuizEndWongAwnserPref : MonoBehaviour
 	{
 	}
 
-	public nGui_QuizEndWongAwnserPref() : base()
-	{
-	}
-
-	public nGui_QuizEnd nGui_QuizEndScript = null;
+	public nGui_QuizEnd nGui_QuizEndScript;
 }

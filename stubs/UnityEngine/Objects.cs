@@ -165,7 +165,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		/// <summary>An IEnumerator method runs as a coroutine; a void one runs at once and its Coroutine ends next frame.</summary>
 		public Coroutine StartCoroutine(string methodName)
 		{
