@@ -110,14 +110,12 @@ public class SelectionOfObjects : MonoBehaviour
 	 bool once;
 	public   void Update () 
 	{	
-		bool once2 = true;
-		
 		// once makes the button show or hide only on the change between empty and named selection.
 		if( nameHitObject == string.Empty   && once == false)
 		{	NGUITools.SetActive(hideUnhideButton,false);
 		   	once = true;
 		}
-		else if( nameHitObject != string.Empty && once == once2 )
+		else if( nameHitObject != string.Empty && once == true )
 		{	NGUITools.SetActive(hideUnhideButton,true);
 		   	once = false;
 		}

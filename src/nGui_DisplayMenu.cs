@@ -126,21 +126,20 @@ public class nGui_DisplayMenu : MonoBehaviour
 	}
 	
 	public virtual void moveButtons(){
-		bool isActive = true;
 		// Counts only active rows, so hidden sub-button groups leave no gaps. Example: totalSizeY
 		// 30 puts the 1st, 2nd and 3rd active rows at y 0, -30 and -60.
-		int num = 0;
+		int activeRows = 0;
 		for (int i = 0; i < allButtonsAndSubButtons.Length; i++)
 		{
-			if (allButtonsAndSubButtons[i].active == isActive)
+			if (allButtonsAndSubButtons[i].active)
 			{
 				// While totalSizeY is still 0 (before startUp has run), every row is placed at y
 				// 0.
-				float y = -(totalSizeY * num);
+				float y = -(totalSizeY * activeRows);
 				Vector3 position = allButtonsAndSubButtons[i].transform.localPosition;
 				position.y = y;
 				allButtonsAndSubButtons[i].transform.localPosition = position;
-				num++;
+				activeRows++;
 			}
 		}
 	}

@@ -58,7 +58,7 @@ public class nGui_DragableContentsYlocation : MonoBehaviour {
 		tussenRuimte = (NGUIMath.CalculateRelativeWidgetBounds(inputAllPanels[0].transform).extents.y*2)*tussenRuimtePercEersteObj;
 		
 		
-		for (int i = 0; i < inputAllPanels.Count; i = i + 1) {
+		for (int i = 0; i < inputAllPanels.Count; i++) {
 			// Labels are only filled when a text exists for that index, so shorter label lists
 			// leave the remaining labels as they are.
 			outputChildBackground = null;
