@@ -9,7 +9,7 @@ namespace Tests
 	{
 		static string Names(Session s) { return s.Run("show Hub generalHub outputListObjStrings"); }
 
-		// Job 1: the language and the latin checkbox chosen in the start menu decide the part names.
+		// The language and the latin checkbox chosen in the start menu decide the part names.
 		[Theory]
 		[InlineData("Dutch", 2, "\"schedel\", \"sleutelbeen(links)\"", "\"dijbeen(links)\", \"dijbeen(rechts)\"")]
 		[InlineData("Dutch", 1, "\"cranium\", \"clavicula(sinister)\"", "\"os femoris(sinister)\", \"os femoris(dexter)\"")]
@@ -28,7 +28,7 @@ namespace Tests
 			Assert.Equal(24, names.Split(',').Length);
 		}
 
-		// Job 2: the lookups other scripts call, on mainScene started directly (Latin part names,
+		// The lookups other scripts call, on mainScene started directly (Latin part names,
 		// English GUI strings and main texts).
 		[Fact]
 		public void LookupsAndMainTextOfAPart()
@@ -58,7 +58,7 @@ namespace Tests
 			Assert.Equal(new[] { "related: knee joint" }, l.outputCustom);
 		}
 
-		// Job 2, misses: each lookup logs and gives an empty output; the Multi forms keep a
+		// Lookup misses: each lookup logs and gives an empty output; the Multi forms keep a
 		// placeholder in the miss's place, so a later hit neither shifts nor logs.
 		[Fact]
 		public void MissesLogAndGiveEmptyOutput()
@@ -81,7 +81,7 @@ namespace Tests
 			Assert.DoesNotContain("Error", s.Run("set Hub LocalizationGeneral InputNameForMainTexts nothing", "send Hub grabTextBasedOnObjName"));
 		}
 
-		// Job 3: with RemoveLeftRightToFile off, each whole name (side word included) is looked up.
+		// With RemoveLeftRightToFile off, each whole name (side word included) is looked up.
 		[Fact]
 		public void RenamingWithSideWordsKept()
 		{
@@ -95,7 +95,7 @@ namespace Tests
 			Assert.Contains("\"musculus soleus sinister\", \"musculus soleus dexter\"]", names);
 		}
 
-		// Job 4: the three start files, written while the parts still carry their own names; the
+		// The three start files, written while the parts still carry their own names; the
 		// renaming afterwards is not touched by the side flags the writer set.
 		[Fact]
 		public void StartFilesForTranslators()

@@ -1,4 +1,4 @@
-// The quiz of mainScene (issue 13): begin screen and help, questions and timer, end screen.
+// The quiz of mainScene: begin screen and help, questions and timer, end screen.
 using System.Linq;
 using Example;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Issue 9: the model sorted by generalHub, picking, hiding the picked part, the other show/hide
+// The model sorted by generalHub, picking, hiding the picked part, the other show/hide
 // calls and the sides, driven through the example host as a user (mouse or touches) would.
 using System;
 using System.Collections.Generic;
