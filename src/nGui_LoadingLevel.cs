@@ -19,7 +19,7 @@ public class nGui_LoadingLevel : MonoBehaviour {
         // async.progress runs from 0 to 1, so a value of 0.45 shows as "45.0".
         progressDisplay = progress * 100;
         ((UISlider) progressBar.GetComponent(typeof(UISlider))).sliderValue = progress;
-        ((UILabel) percentageLabel.GetComponent(typeof(UILabel))).text = string.Empty + progressDisplay.ToString("F1");
+        ((UILabel) percentageLabel.GetComponent(typeof(UILabel))).text = progressDisplay.ToString("F1");
     }
 
     public IEnumerator LoadLevelWithProgress(string levelToLoad) {

@@ -29,7 +29,7 @@ private nGui_PanelEffects nGui_PanelEffectsScript;
 private generalHub generalHubScript;
 private nGui_HubMenu nGui_HubMenuScript;
 private nGui_QuizBeginHelpPopUp nGui_QuizBeginHelpPopUpScript;
-private double myDouble;
+private double parsedTimer;
 private int arrayNumberTypeSelection;
 
 
@@ -84,7 +84,7 @@ public void startQuiz(){
 	
 	string varTime = dropDownTimer.GetComponent<UIPopupList>().selection;
 	// A timer choice that is not a number sets the timer to 0.
-	if(double.TryParse(varTime, out myDouble)){
+	if(double.TryParse(varTime, out parsedTimer)){
 	nGui_QuizMainScript.timer = float.Parse(varTime);
 	}else{
 	nGui_QuizMainScript.timer = 0f;
