@@ -19,7 +19,7 @@ namespace Example
 				GameObject list = Button(name + "List", beginRoot, 100, y, 200, 40);
 				GameObject label = Label(name + "Label", beginRoot, items[0], 100, y);
 				Add<UIPopupList>(list, p => { p.items = new List<string>(items); p.selection = items[0]; });
-				Add<nGUi_PopUpListTranslation>(list, t => { t.Label = label; t.listInput = new List<string>(items); });
+				Add<nGui_PopUpListTranslation>(list, t => { t.Label = label; t.listInput = new List<string>(items); });
 				return list;
 			}
 			Add<nGui_QuizBegin>(Obj("QuizBegin", UiRoot), b =>

@@ -44,7 +44,7 @@ namespace Example
 			UiRoot = Obj("UI Root", null, 1000, 0, 0);
 			UiRoot.layer = GuiLayer;
 			Add<UIRoot>(UiRoot, r => r.manualHeight = 768);
-			Add<nGUi_adjustWidthAutomatic>(UiRoot);
+			Add<nGui_adjustWidthAutomatic>(UiRoot);
 			GuiCamera = Obj("GUI Camera", UiRoot, 0, 0, -100);
 			Add<Camera>(GuiCamera, c => { c.orthographic = true; c.orthographicSize = Screen.height / 2f; });
 			Add<guiCamera>(GuiCamera, g => g.guiCam = GuiCamera);

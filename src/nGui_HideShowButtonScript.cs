@@ -28,9 +28,8 @@ public class nGui_HideShowButtonScript : MonoBehaviour {
     }
 
     public void HideShowButton() {
-        bool isActive = true;
         // Toggles the button's own active state.
-        if (hideButton.active == isActive)
+        if (hideButton.active)
             NGUITools.SetActive(hideButton, false);
         else
             NGUITools.SetActive(hideButton, true);

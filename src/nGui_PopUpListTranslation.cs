@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 [Serializable]
-public class nGUi_PopUpListTranslation : MonoBehaviour
+public class nGui_PopUpListTranslation : MonoBehaviour
 {
 	public GameObject Label;
 	public List<string> listInput;

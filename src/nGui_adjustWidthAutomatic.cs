@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class nGUi_adjustWidthAutomatic : MonoBehaviour {
+public class nGui_adjustWidthAutomatic : MonoBehaviour {
 	public float WidthAfterWhichScalesDown = 1200f;
 	public float targetHeight = 600f;
 	private float startUpManualHeight;

@@ -129,7 +129,7 @@ namespace Tests
 			Assert.Equal(new[] { "alles", "spieren", "skelet" }, s.Get<UIPopupList>("quizTypeList").items);
 			Assert.Equal("alles", s.Get<UILabel>("quizTypeLabel").text);
 			// An item with no translation keeps its own text.
-			s.Run("load mainScene quizTypeList.nGUi_PopUpListTranslation.listInput=all,15,muscles", "wait 0.5", "click menuButton", "wait 1", "click quizButton", "wait 1");
+			s.Run("load mainScene quizTypeList.nGui_PopUpListTranslation.listInput=all,15,muscles", "wait 0.5", "click menuButton", "wait 1", "click quizButton", "wait 1");
 			Assert.Equal(new[] { "alles", "15", "spieren" }, s.Get<UIPopupList>("quizTypeList").items);
 		}
 	}
