@@ -192,7 +192,6 @@ public class nGui_DisplayMenu : MonoBehaviour
 	}
 	
 	public virtual void apply(){
-		bool isEnabled = true;
 		if (SkeletalMainCheckbox.GetComponent<UICheckbox>().isChecked)
 		{
 			// Parent 0 holds the skeleton and parent 1 holds the muscles. parentNr must be set
@@ -250,11 +249,11 @@ public class nGui_DisplayMenu : MonoBehaviour
 		}
 		else
 		{
-			if (skinHalf.renderer.enabled == isEnabled)
+			if (skinHalf.renderer.enabled)
 			{
 				skinHalf.renderer.enabled = false;
 			}
-			if (skinFull.renderer.enabled == isEnabled)
+			if (skinFull.renderer.enabled)
 			{
 				skinFull.renderer.enabled = false;
 			}
