@@ -18,4 +18,3 @@ namespace Boo.Lang.Runtime
 		}
 	}
 }
-
